@@ -1,0 +1,97 @@
+using UnityEngine;
+
+/// <summary>
+/// Uses the same queue and pause logic as PlacementShouts, but with three clips in a row.
+/// </summary>
+public class ScrapShouts : MonoBehaviour {
+
+    public AudioSource Source;
+    public AudioClip[] aClips;
+    public int BetweenSoundsPause;
+
+    private AudioClip Player1;
+    private AudioClip Player2;
+    private AudioClip Player3;
+    private AudioClip Player4;
+
+    private AudioClip JustScrapped;
+    private AudioClip Destroyed;
+    private AudioClip BlewUp;
+    private AudioClip BlewOffTheir;
+    private AudioClip MinceMetal;
+    private AudioClip SpareParts;
+    private AudioClip DayRuined;
+    private int NumOfSounds;
+
+    private bool Playing;
+
+    private AudioClip[] SoundQueue;
+    private int QueueIndex;
+
+    private bool PauseBool;
+    private int Timer;
+
+	// Use this for initialization
+	void Start () {
+        // Clips 0 to 3 are for the players and the lines start at 4, so at least 11 clips are
+        // needed.
+        JustScrapped = aClips[4];
+        Destroyed = aClips[5];
+        BlewUp = aClips[6];
+        BlewOffTheir = aClips[7];
+        MinceMetal = aClips[8];
+        SpareParts = aClips[9];
+        DayRuined = aClips[10];
+
+        SoundQueue = new AudioClip[3];
+        NumOfSounds = aClips.Length - 4;
+        Timer = 0;
+        QueueIndex = 0;
+
+        Playing = false;
+        PauseBool = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if(Playing)
+        {
+            if (Source.isPlaying == false)
+            {
+                if (PauseBool == false)
+                {
+                    Source.clip = SoundQueue[QueueIndex];
+                    Source.Play();
+                    QueueIndex++;
+                }
+                if (PauseBool == true)
+                {
+                    if (Timer <= BetweenSoundsPause)
+                    {
+                        Timer++;
+                    }
+                    else
+                    {
+                        Timer = 0;
+                        PauseBool = false;
+                    }
+                }
+            }
+            // Stops after three clips have been played.
+            if (QueueIndex > 2)
+            {
+                QueueIndex = 0;
+                Playing = false;
+                this.gameObject.GetComponent<SoundManager>().CurrentlyPlaying = false;
+            }
+            if (Source.isPlaying && PauseBool == false)
+            {
+                PauseBool = true;
+            }
+        }
+	}
+
+    public void Shout(int Killer, int Killed)
+    {
+    }
+}
