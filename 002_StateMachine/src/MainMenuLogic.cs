@@ -641,7 +641,7 @@ public class MainMenuLogic : MonoBehaviour {
 		//if on HTP screen, checking for the right input, if we are, move over to the controller map
 		if(OnHTPScreen)
 		{
-			if(Input.GetButtonDown("RBumper1") || Input.GetButtonDown("RBumper1") || Input.GetButtonDown("RBumper1") || Input.GetButtonDown("RBumper1"))
+			if(Input.GetButtonDown("RBumper1") || Input.GetButtonDown("RBumper2") || Input.GetButtonDown("RBumper3") || Input.GetButtonDown("RBumper4"))
 			{
 				OnHTPScreen = false;
 				OnCMap = true;
@@ -655,7 +655,7 @@ public class MainMenuLogic : MonoBehaviour {
 		}else if(OnCMap)
 		{
 			//check for left bumper
-			if(Input.GetButtonDown("LBumper1") || Input.GetButtonDown("LBumper1") || Input.GetButtonDown("LBumper1") || Input.GetButtonDown("LBumper1") || Input.GetKeyDown("h"))
+			if(Input.GetButtonDown("LBumper1") || Input.GetButtonDown("LBumper2") || Input.GetButtonDown("LBumper3") || Input.GetButtonDown("LBumper4") || Input.GetKeyDown("h"))
 			{
 				OnHTPScreen = true;
 				OnCMap = false;

@@ -489,9 +489,7 @@ public class NewVictoryScript : MonoBehaviour
 		for (int k = 0; k < 4; k ++)
 		{
 			bool Switching = false;
-			// Compares indexes 0-1, 1-2, 2-3, so the list must hold four entries; with fewer
-			// players Places[j] is out of range.
-			for (int l = 0; l < 3; l++)
+			for (int l = 0; l < Places.Count - 1; l++)
 			{
 				if(Places[i].Key == Places[j].Key)
 				{
@@ -526,9 +524,8 @@ public class NewVictoryScript : MonoBehaviour
 			}
 		}
 		
-		// Also reads four entries; a player not in the list keeps the place read from the stats
-		// object.
-		for(int k = 1; k < 5; k++)
+		// A player not in the list keeps the place read from the stats object.
+		for(int k = 1; k <= Places.Count; k++)
 		{
 			if(Places[k-1].Value == "Player1")
 			{
@@ -679,9 +676,8 @@ public class NewVictoryScript : MonoBehaviour
 				NewPlaces.Add (KVP);
 				CheckedPlayer4 = true;
 			}
-			// StoredPlayer is not reset, so when every entry is taken an extra pass adds the last
-			// pick again; three players give four entries.
 			StoredPoints = -10;
+			StoredPlayer = 0;
 		}
 		return NewPlaces;
 	}

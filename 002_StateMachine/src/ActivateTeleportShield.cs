@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class ActivateTeleportShield : MonoBehaviour {
+	
+	private GameObject DebugCollector;
+	private bool GameRunning = true;
+	
+	// Use this for initialization
+	void Start () {
+	    
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	    
+	}
+	void OnApplicationQuit(){
+		GameRunning = false;
+	}
+
+	void ActivatePowerup(GameObject player){
+		DebugCollector = GameObject.Find("DebugCollector");
+		if(DebugCollector.GetComponent<DebugScript>().CollectDebugInfo){
+			int playernum;
+			playernum = player.GetComponent<PlayerNumber>().PlayerNum;
+			var msg = new System.Collections.Generic.KeyValuePair<int, string>(playernum, "Teleport Shield");
+			DebugCollector.SendMessage("ActivatePower", msg);
+		}
+
+		if(GameRunning)
+			player.AddComponent<TeleportShield>();
+	}
+}

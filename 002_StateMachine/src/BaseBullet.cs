@@ -1,0 +1,92 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Every shot. Does nothing until ActivateBullet, so an unactivated copy can be the template later
+/// shots clone. Activated, it is pushed along its forward once, hurts the robots of other players
+/// and ends after LifeTime; copies of it keep its Stats.
+/// </summary>
+public class BaseBullet : MonoBehaviour
+{
+	public GameObject Owner;
+	public WeaponManager WM;
+	// Not copied with the bullet, so only the fired bullet reports its shot.
+	[System.NonSerialized]
+	public GameObject DebugCollector;
+	public int PlayerNumber;
+	public bool Activated;
+	public bool StayInPlace;
+	public bool DestroyOnCollision = true;
+	public bool HaveExplosionPS;
+	public WeaponManager.BulletStats Stats = new WeaponManager.BulletStats();
+	bool Launched;
+
+	/// <summary>
+	/// Needs Owner; WM is taken from it, as MeteorRain and ReconnectPrefab set only Owner.
+	/// </summary>
+	public void ActivateBullet()
+	{
+		WM = Owner.GetComponent<WeaponManager>();
+		Stats.Damage = WM.BulletData.Damage;
+		// DamageVariation is a fraction: 0.05 gives 19 to 21 for 20 damage.
+		if(WM.BulletData.VariableDamage)
+			Stats.Damage *= 1 + Random.Range(-WM.BulletData.DamageVariation, WM.BulletData.DamageVariation);
+		Stats.StartingVelocity = WM.BulletData.StartingVelocity;
+		Stats.LifeTime = WM.BulletData.LifeTime;
+		Activated = true;
+	}
+
+	void FixedUpdate()
+	{
+		if(!Activated)
+			return;
+		// Pushed once, on its first physics step, so it takes the facing that AreaBlast or
+		// DoubleShot gave it after ActivateBullet; gravity and fans (OscelatingFan) act after.
+		if(!Launched && !StayInPlace)
+			rigidbody.AddForce(transform.forward * Stats.StartingVelocity);
+		Launched = true;
+		Stats.LifeTime -= Time.deltaTime;
+		if(Stats.LifeTime <= 0)
+			Destroy(gameObject);
+	}
+
+	void OnCollisionEnter(Collision other)
+	{
+		if(!Activated)
+			return;
+		if(other.gameObject.layer >= 25 && other.gameObject.layer <= 28 && other.gameObject.GetComponent<HealthManager>() && other.gameObject != Owner)
+		{
+			Report(true);
+			DealDamage(other.gameObject);
+		}
+		if(DestroyOnCollision)
+			Destroy(gameObject);
+	}
+
+	/// <summary>
+	/// As CollisionManager.DealDamage does for a melee hit: the damage goes to the Owner's points
+	/// on the victim, banked on the kill, then the bullet's powerups get AssignPoints.
+	/// </summary>
+	public void DealDamage(GameObject victim)
+	{
+		PointsAggregator points = Owner.GetComponent<PointsAggregator>();
+		points.AddAllPoints(Mathf.CeilToInt(Stats.Damage), victim);
+		if(victim.GetComponent<HealthManager>().TakeDamage(Stats.Damage))
+			points.CashInPoints(victim);
+
+		gameObject.SendMessage("AssignPoints", new GameObject[] { Owner, victim });
+	}
+
+	// One result a shot: a hit, or a miss when the bullet goes without hitting.
+	void Report(bool hit)
+	{
+		if(DebugCollector)
+			DebugCollector.SendMessage("ShotResult", new KeyValuePair<int, bool>(PlayerNumber, hit));
+		DebugCollector = null;
+	}
+
+	void OnDestroy()
+	{
+		Report(false);
+	}
+}

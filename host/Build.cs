@@ -1,0 +1,34 @@
+// Small helpers the scene and prefab builders share.
+using System.Reflection;
+using UnityEngine;
+
+public static class Build
+{
+	/// <summary>A new object, under the parent if one is given, at the local position.</summary>
+	public static GameObject Obj(string name, GameObject parent = null, Vector3 position = default(Vector3))
+	{
+		var go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.transform.localPosition = position;
+		return go;
+	}
+
+	/// <summary>Sets a field a scene would set, public or private.</summary>
+	public static void Set(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+	}
+}
+
+/// <summary>Plays the events an animation would send to its object, in order, FramesApart frames apart.</summary>
+public class AnimationEvents : MonoBehaviour
+{
+	public string[] Events = new string[0];
+	public int FramesApart = 30;
+	int frame, next;
+
+	void Update()
+	{
+		if (next < Events.Length && ++frame % FramesApart == 0) SendMessage(Events[next++]);
+	}
+}
