@@ -18,8 +18,7 @@ public static class Game
 		{0, "Default"}, {1, "TransparentFX"}, {2, "Ignore Raycast"}, {4, "Water"}, {5, "UI"}, {8, "Wall"}, {10, "Ground"},
 		{11, "Bullet1"}, {12, "Bullet2"}, {13, "Bullet3"}, {14, "Bullet4"},
 		{16, "P1HUD"}, {17, "P2HUD"}, {18, "P3HUD"}, {19, "P4HUD"},
-		{20, "P1Body"}, {21, "P2Body"}, {22, "P3Body"}, {23, "P4Body"},
-		{25, "Player1"}, {26, "Player2"}, {27, "Player3"}, {28, "Player4"}, {29, "Explosion"},
+		{25, "P1Body"}, {26, "P2Body"}, {27, "P3Body"}, {28, "P4Body"}, {29, "Explosion"},
 	};
 
 	/// <summary>Every line the run printed.</summary>
@@ -31,14 +30,29 @@ public static class Game
 	public static void Start(string scene, int seed = 1)
 	{
 		EngineHost.Reset(seed);
+		ResetStatics();
 		Lines.Clear();
 		EngineHost.Output = line => { Lines.Add(line); if (Echo) Console.WriteLine(line); };
 		for (int i = 0; i < 32; i++) EngineHost.Layers[i] = LayerTable.TryGetValue(i, out var n) ? n : "";
+		// The collision matrix: bullets pass through bullets (the Colliding upgrade, BulletsCollide, turns that off).
+		for (int i = 11; i <= 14; i++) for (int j = i; j <= 14; j++) Physics.IgnoreLayerCollision(i, j);
 		EngineHost.DataPath = Path.Combine(Path.GetTempPath(), "BuildABot-data");
 		EngineHost.JoystickNames = new[] { "Pad 1", "Pad 2", "Pad 3", "Pad 4" };
 		Scenes.Register();
 		Prefabs.Register();
 		EngineHost.LoadScene(scene);
+	}
+
+	/// <summary>A run starts as a fresh program does: the game's static fields back to their defaults and initializers.</summary>
+	static void ResetStatics()
+	{
+		foreach (Type type in typeof(RoundTimer).Assembly.GetTypes())
+		{
+			if (type.IsGenericTypeDefinition) continue;
+			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			type.TypeInitializer?.Invoke(null, null);
+		}
 	}
 
 	/// <summary>Runs up to the given number of frames, or until Application.Quit.</summary>
