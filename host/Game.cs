@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using System.Text;
 using UnityEngine;
 
@@ -51,7 +52,13 @@ public static class Game
 			if (type.IsGenericTypeDefinition) continue;
 			foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			type.TypeInitializer?.Invoke(null, null);
+			// Invoking the initializer through reflection doesn't run it again (the runtime runs it once); a call from IL does.
+			if (type.TypeInitializer == null) continue;
+			var init = new DynamicMethod("", null, Type.EmptyTypes, type.Module, true);
+			var il = init.GetILGenerator();
+			il.Emit(OpCodes.Call, type.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			init.Invoke(null, null);
 		}
 	}
 

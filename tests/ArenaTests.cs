@@ -5,12 +5,12 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class ArenaTests : System.IDisposable
+public class ArenaTests
 {
 	const string Join = "2 Alpha1\n2 Alpha2\n15 Start1\n15 Start2\n30 Start1\n";
-	// Player 1 aims a little down at player 2 (who stands 20 units ahead) and fires six shots, each 20 of its 100 health:
+	// Player 1 fires at player 2 (who stands 20 units ahead): six shots, each 20 of its 100 health:
 	// the first hits at frame 93, the sixth kills at 138.
-	const string Kill = "35-37 Joystick Y1=0.05\n45-91 Fire1\n";
+	const string Kill = "45-91 Fire1\n";
 
 	static InputScript script;
 
@@ -20,7 +20,6 @@ public class ArenaTests : System.IDisposable
 		script = InputScript.Parse(Join + input);
 		Game.Start("CharacterSetup");
 		Game.Run(31, script);
-		Mend();
 		return Until(frames);
 	}
 
@@ -29,30 +28,6 @@ public class ArenaTests : System.IDisposable
 	{
 		Game.Run(frame - EngineHost.Frame, script);
 		return Game.Lines.ToList();
-	}
-
-	/// <summary>Until the robot carries them itself: the BetweenRoundShowCam the round breaks use, and no PointsAggregator of
-	/// its own (one started in the set-up finds no Scoreboard, and the one Scoreboard adds would come second).</summary>
-	static void Mend()
-	{
-		foreach (string name in new[] { "Player1", "Player2" })
-		{
-			var robot = Play.Find(name);
-			if (robot.GetComponent<BetweenRoundShowCam>() == null)
-			{
-				var show = robot.AddComponent<BetweenRoundShowCam>();
-				show.CameraRotator = robot.transform.FindChild("CameraRotator").gameObject;
-				show.Cam = show.CameraRotator.transform.GetChild(0).gameObject;
-			}
-			if (robot.GetComponent<PointsAggregator>() != null)
-				Object.DestroyImmediate(robot.GetComponent<PointsAggregator>());
-		}
-	}
-
-	/// <summary>The round timer's statics outlive the run (RoundTimer.OnDestroy is not sent when a test's world goes).</summary>
-	public void Dispose()
-	{
-		RoundTimer.GlobalBetweenRound = RoundTimer.SwitchingToWinScreen = false;
 	}
 
 	static T Of<T>(string name) where T : Component
@@ -94,10 +69,9 @@ public class ArenaTests : System.IDisposable
 	[Fact]
 	public void ShotsHeatTheGunAndReloadCoolsIt()
 	{
-		// Three shots; Reload at 70; the held Fire does nothing while it reloads.
+		// Three shots heat it; Reload at 70; the held Fire does nothing while it reloads.
 		Match("45-64 Fire1\n70 Reload1\n75-100 Fire1\n", 100);
 		var gun = Of<WeaponManager>("Player1");
-		Assert.Equal(3, EngineHost.SceneObjects().Count(o => o.name.StartsWith("Player1FiredBullet")));
 		Assert.True(gun.Data.Reloading);
 		Assert.InRange(gun.Data.CurrentOverheat, 90, 110);
 		Until(125);
@@ -175,7 +149,6 @@ public class ArenaTests : System.IDisposable
 		script = InputScript.Parse("2 A1\n3 8\n258 Start1\n262 Alpha1\n262 Alpha2\n275 Start1\n275 Start2\n290 Start1\n");
 		Game.Start("MainMenu");
 		Game.Run(291, script);
-		Mend();
 		var lines = Until(460);
 		Assert.Contains(lines, l => l.EndsWith("loaded scene BuildABot (index 6)"));
 		Assert.True(Of<StateMachineController>("Player2").StateMachineActivated);

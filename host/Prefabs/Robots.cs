@@ -21,7 +21,10 @@ public static partial class Prefabs
 		var robot = new GameObject(name);
 		robot.tag = "Player";
 		robot.AddComponent<Rigidbody>();
-		robot.AddComponent<CapsuleCollider>();
+		// Standing on its bottom, tall enough to take the shots aimed at its gun's height.
+		var capsule = robot.AddComponent<CapsuleCollider>();
+		capsule.height = 3;
+		capsule.center = new Vector3(0, 1, 0);
 		robot.AddComponent<CustomCharacterController>();
 		robot.AddComponent<NameAppearance>();
 		var body = robot.AddComponent<BodyType>();
@@ -35,7 +38,6 @@ public static partial class Prefabs
 		sfx.Source = robot.AddComponent<AudioSource>();
 		foreach (var f in typeof(SoundFXManager).GetFields())
 			if (f.FieldType == typeof(AudioClip)) f.SetValue(sfx, Resources.Load<AudioClip>(f.Name));
-		robot.AddComponent<PointsAggregator>();
 		// A human plays it; AutoPlay turns the bot AI on in the arena.
 		robot.AddComponent<StateMachineController>().StateMachineActivated = false;
 		// HealthManager burns with the robot's first ParticleSystem; the scripts find the camera at child(2).child(0).

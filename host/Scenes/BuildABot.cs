@@ -68,14 +68,14 @@ public static partial class Scenes
 			foreach (string cell in new[] { "Title", "PointsT", "DeathsT", "KillsT", "DeathsR", "KillsR" })
 				Build.Set(rows[p - 1], cell, Add<GUIText>("P" + p + cell).gameObject);
 			Build.Set(timer, "Crown" + p, Add<GUITexture>("Crown" + p).gameObject);
-			Add<PlayerRespawn>("Player" + p + "Respawn", null, starts[p - 1]).PlayerToFind = p;
+			Add<PlayerRespawn>("Respawn" + p, null, starts[p - 1]).PlayerToFind = p;
 			Add<RespawnObject>("RespawnPoint" + p, holder, starts[p - 1] * 2);
 			// The kill camera's "press A" prompt, for two players or fewer (PressA) and for more (PressA2).
 			Add<GUITexture>(p + "PressA").enabled = false;
 			Add<GUITexture>(p + "PressA2").enabled = false;
 			Build.Set(split.OutsideBorder, "P" + p, Add<GUITexture>("OutsideBorder" + p).gameObject);
 			Build.Set(split.MiddleBorder, "P" + p, Add<GUITexture>("MiddleBorder" + p).gameObject);
-			var hud = Add<HUDManager>("Player" + p + "HUD");
+			var hud = Add<HUDManager>("HUD" + p);
 			hud.PlayerToLookFor = p;
 			foreach (string sprite in hudSprites)
 				Add<GUITexture>(sprite, hud.gameObject);

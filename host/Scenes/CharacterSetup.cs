@@ -10,7 +10,7 @@ public static partial class Scenes
 	{
 		var debug = Build.Obj("DebugCollector");
 		debug.AddComponent<DebugScript>();
-		// The floor the robots on show stand on; their PointsAggregator looks a "Terrain" up as soon as they are made.
+		// The floor the robots on show stand on.
 		var floor = Build.Obj("Terrain", null, new Vector3(0, -0.5f, 0));
 		floor.transform.localScale = new Vector3(200, 1, 200);
 		floor.AddComponent<BoxCollider>();

@@ -69,8 +69,14 @@ namespace UnityEngine
 		internal override Vector3 BoxCenter => center;
 	}
 
-	/// <summary>Treated as a box: the object's world scale around its position.</summary>
-	public class CapsuleCollider : Collider { }
+	/// <summary>Treated as a box: the object's world scale around its position, height tall.</summary>
+	public class CapsuleCollider : Collider
+	{
+		public Vector3 center;
+		public float height = 1;
+		internal override Vector3 BoxSize => new Vector3(1, height, 1);
+		internal override Vector3 BoxCenter => center;
+	}
 
 	public struct ContactPoint
 	{
