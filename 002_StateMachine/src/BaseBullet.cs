@@ -57,22 +57,33 @@ public class BaseBullet : MonoBehaviour
 		if(other.gameObject.layer >= 25 && other.gameObject.layer <= 28 && other.gameObject.GetComponent<HealthManager>() && other.gameObject != Owner)
 		{
 			Report(true);
-			DealDamage(other.gameObject);
+			// ObnoxiousBullets deals the hit itself, with its AddedDamage.
+			if(!GetComponent<ObnoxiousBullets>())
+				DealDamage(other.gameObject);
 		}
 		if(DestroyOnCollision)
 			Destroy(gameObject);
 	}
 
 	/// <summary>
-	/// As CollisionManager.DealDamage does for a melee hit: the damage goes to the Owner's points
-	/// on the victim, banked on the kill, then the bullet's powerups get AssignPoints.
+	/// As CollisionManager.DealDamage does for a melee hit: the damage (and ObnoxiousBullets'
+	/// AddedDamage) goes to the Owner's points on the victim, banked on the kill, and back to the
+	/// Owner's health with LifeSteal; then the bullet's powerups get AssignPoints.
 	/// </summary>
 	public void DealDamage(GameObject victim)
 	{
+		float damage = Stats.Damage;
+		if(GetComponent<ObnoxiousBullets>())
+			damage += GetComponent<ObnoxiousBullets>().AddedDamage;
 		PointsAggregator points = Owner.GetComponent<PointsAggregator>();
-		points.AddAllPoints(Mathf.CeilToInt(Stats.Damage), victim);
-		if(victim.GetComponent<HealthManager>().TakeDamage(Stats.Damage))
+		points.AddAllPoints(Mathf.CeilToInt(damage), victim);
+		if(victim.GetComponent<HealthManager>().TakeDamage(damage))
 			points.CashInPoints(victim);
+		if(GetComponent<LifeSteal>())
+		{
+			HealthManager health = Owner.GetComponent<HealthManager>();
+			health.Health = Mathf.Min(health.Health + damage, health.TotalHealth);
+		}
 
 		gameObject.SendMessage("AssignPoints", new GameObject[] { Owner, victim });
 	}

@@ -166,8 +166,7 @@ public class CollisionManager : MonoBehaviour
 			}
 		}
 
-		// Matched by instantiated name, so renaming the prefab stops black-hole damage.
-		if (other.gameObject.name == "BlackHoleObject(Clone)")
+		if (other.gameObject.GetComponent<BlackHole> () != null)
 		{
 			bool hitButLived = GetComponent<HealthManager> ().TakeDamage (.00000016f);
 

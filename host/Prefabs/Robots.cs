@@ -25,7 +25,10 @@ public static partial class Prefabs
 		var capsule = robot.AddComponent<CapsuleCollider>();
 		capsule.height = 3;
 		capsule.center = new Vector3(0, 1, 0);
-		robot.AddComponent<CustomCharacterController>();
+		// The speeds Sprinter returns to.
+		var move = robot.AddComponent<CustomCharacterController>().Move;
+		move.GroundMoveSpeed = 10;
+		move.MaxSpeed = 30;
 		robot.AddComponent<NameAppearance>();
 		var body = robot.AddComponent<BodyType>();
 		Build.Set(body, size, true);
@@ -75,6 +78,7 @@ public static partial class Prefabs
 				var part = Build.Obj(slot + " " + upgrade, root).AddComponent<PartType>();
 				Build.Set(part, slot, true);
 				part.Power = upgrade;
+				part.gameObject.AddComponent<MeshRenderer>();
 				part.gameObject.SetActive(allFitted || upgrade == upgrades[0]);
 			}
 		}

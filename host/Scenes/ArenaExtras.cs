@@ -41,7 +41,7 @@ public static partial class Scenes
 		// The overview camera rides a turning column, high over the arena's edge.
 		var column = Build.Obj("MainCamColumn");
 		column.AddComponent<MainCameraRotator>().SpinSpeed = 0.2f;
-		var overview = GameObject.Find("MainCam");
+		var overview = GameObject.Find("Main Camera");
 		overview.transform.parent = column.transform;
 		overview.transform.localPosition = new Vector3(0, 30, -45);
 		overview.AddComponent<DebugForwardRay>();

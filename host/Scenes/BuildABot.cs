@@ -60,7 +60,9 @@ public static partial class Scenes
 		Add<AudioSource>("SoundEffectObj");
 		var holder = Add<RespawnPoints>("RespawnHolder").gameObject;
 		var split = Add<BABSplitScreen>("BABSplitScreen");
-		split.MainCam = Add<Camera>("MainCam").gameObject;
+		// The overview camera; Dash and TrickLeg play their sounds through its AudioSource.
+		split.MainCam = Add<Camera>("Main Camera").gameObject;
+		split.MainCam.AddComponent<AudioSource>();
 		split.MiddleBorder.TwoPlayerSplit = Resources.Load<Sprite>("Sprites/2Player");
 
 		for (int p = 1; p <= 4; p++)

@@ -17,7 +17,8 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		/// <summary>Not serialized, as in Unity: a copy starts at rest.</summary>
+		[NonSerialized] public Vector3 velocity;
 		public bool useGravity = true;
 		public bool isKinematic;
 		/// <summary>Freezing a position axis zeroes that part of the velocity; rotation freezes are only kept.</summary>
@@ -291,6 +292,8 @@ namespace UnityEngine
 		static void Notify(Collider a, Collider b, string phase, bool trigger)
 		{
 			if (!Valid(a) || !Valid(b)) return;
+			// The faster body, the one that hit, hears of it first.
+			if (Speed(b) > Speed(a)) (a, b) = (b, a);
 			if (trigger)
 			{
 				SendTo(a, "OnTrigger" + phase, b);
@@ -301,6 +304,8 @@ namespace UnityEngine
 			SendTo(a, "OnCollision" + phase, ab);
 			if (Valid(a) && Valid(b)) SendTo(b, "OnCollision" + phase, ba);
 		}
+
+		static float Speed(Collider c) => c.attachedRigidbody != null ? c.attachedRigidbody.stepVelocity.magnitude : 0;
 
 		/// <summary>A collider's messages go to its own object and to its Rigidbody's object.</summary>
 		static void SendTo(Collider c, string message, object arg)
@@ -343,7 +348,7 @@ namespace UnityEngine
 				foreach (Entry e in all)
 				{
 					Collider c = e.c;
-					if (!Valid(c) || c.gameObject == ps.gameObject || !e.box.Overlaps(box, 0)) continue;
+					if (!Valid(c) || c.isTrigger || c.gameObject == ps.gameObject || !e.box.Overlaps(box, 0)) continue;
 					Rigidbody rb = e.rb;
 					foreach (GameObject g in new[] { c.gameObject, rb?.gameObject })
 						if (g != null && g != ps.gameObject && !hit.Contains(g)) hit.Add(g);
