@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using UnityEngine;
 
 public static class Program
 {
@@ -27,6 +28,7 @@ public static class Program
 		Game.Echo = true;
 		Game.Start(scene, seed);
 		Game.Run(frames, InputScript.Parse(input));
+		EngineHost.Quit();
 		foreach (string name in show) Console.Write(Game.Show(name));
 		return 0;
 	}

@@ -56,9 +56,10 @@ public static partial class Scenes
 		for (int p = 1; p <= 4; p++)
 		{
 			var launcher = Flat("Platform" + p, pads[p - 1], 4).AddComponent<Launcher>();
-			launcher.StartingAngleX = -pads[p - 1].x / 16;
+			Vector3 toMiddle = Vector3.zero - pads[p - 1] / 16;
+			launcher.StartingAngleX = toMiddle.x;
 			launcher.StartingAngleY = 1;
-			launcher.StartingAngleZ = -pads[p - 1].z / 16;
+			launcher.StartingAngleZ = toMiddle.z;
 			launcher.LaunchForce = 600;
 			launcher.Arc = 2;
 			Build.Set(opening, "Platform" + p, launcher.gameObject);

@@ -62,6 +62,9 @@ namespace UnityEngine
 		/// (case-insensitive) with their values (1 for a button or key).</summary>
 		public static void SetInput(IDictionary<string, float> held) => Input.Set(held);
 
+		/// <summary>Ends the run as closing the program would: OnApplicationQuit to every behaviour, once.</summary>
+		public static void Quit() => Runtime.Quit();
+
 		/// <summary>Runs one frame.</summary>
 		public static void Step() => Runtime.Step();
 

@@ -228,6 +228,7 @@ namespace UnityEngine
 			time += Time.deltaTime;
 			realtime += 0.02;
 			Input.NextFrame();
+			if (Input.FocusChanged) SendAll("OnApplicationFocus", Input.Focused);
 			foreach (MonoBehaviour m in Live(false))
 			{
 				if (!m.enabledSent || m.destroyed || m.started) continue;
@@ -270,11 +271,21 @@ namespace UnityEngine
 				pendingLoad = null;
 				LoadScene(name);
 			}
-			if (quit && !quitSent)
-			{
-				quitSent = true;
-				foreach (MonoBehaviour m in Live(true).Concat(Live(false))) Send(m, "OnApplicationQuit");
-			}
+			if (quit) Quit();
+		}
+
+		/// <summary>OnApplicationQuit to every live behaviour, once.</summary>
+		internal static void Quit()
+		{
+			quit = true;
+			if (quitSent) return;
+			quitSent = true;
+			SendAll("OnApplicationQuit");
+		}
+
+		static void SendAll(string message, object arg = null)
+		{
+			foreach (MonoBehaviour m in Live(true).Concat(Live(false))) Send(m, message, arg, arg != null);
 		}
 	}
 }

@@ -36,6 +36,9 @@ namespace UnityEngine
 		internal static void Reset() { next = New(); held = New(); before = New(); }
 
 		static bool Held(string name) => name != null && held.ContainsKey(name);
+		/// <summary>The host's input name "Unfocused", held while the program has lost focus.</summary>
+		internal static bool FocusChanged => Held("Unfocused") != before.ContainsKey("Unfocused");
+		internal static bool Focused => !Held("Unfocused");
 		static bool Down(string name) => Held(name) && !before.ContainsKey(name);
 
 		/// <summary>A Unity key name ("space", "h", "1", "up", "left ctrl", "enter") as a KeyCode name.</summary>
