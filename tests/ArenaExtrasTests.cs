@@ -1,4 +1,5 @@
-// The arena's other parts, from CharacterSetup on: HUD, pause, announcer, sound, cameras, hazards and props, debug tools.
+// The arena's other parts: HUD, pause, announcer, sound, cameras, hazards and props, debug tools; reached as the
+// program reaches them (Play.Match), frames counted from the arena's load.
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,13 +8,10 @@ using Xunit;
 
 public class ArenaExtrasTests
 {
-	// Players 1 and 2 join and ready up; the arena loads at the end of frame 30, its opening grows the views from
-	// frame 55 and gives control back at frame 80; the pause menu listens from frame 81.
-	const string Join = "2 Alpha1\n2 Alpha2\n15 Start1\n15 Start2\n30 Start1\n";
+	// The arena's opening grows the views from frame 25 and gives control back at frame 50; the pause menu listens
+	// from frame 51.
 
 	const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-
-	static GameObject Find(string name) => Play.Find(name);
 
 	/// <summary>Puts the robot there and runs the frames.</summary>
 	static void Put(GameObject robot, float x, float z, int frames)
@@ -26,18 +24,16 @@ public class ArenaExtrasTests
 	[Fact]
 	public void Hud_ShowsHealthHeatPlacesAndThePlusOne()
 	{
-		// Player 1 aims a little down at player 2 and fires until it dies (the sixth hit, at frame 136).
-		var input = InputScript.Parse(Join + "35-37 Joystick Y1=0.05\n45-140 Fire1");
-		Game.Start("CharacterSetup");
-		Game.Run(120, input);
-		var p1 = Find("Player1").GetComponent<Player1HUD>();
-		var p2 = Find("Player2").GetComponent<Player2HUD>();
+		// Player 1 aims a little down at player 2 and fires until it dies (the sixth hit, at frame 106).
+		Play.Match("5-7 Joystick Y1=0.05\n15-110 Fire1", 89);
+		var p1 = Play.Find("Player1").GetComponent<Player1HUD>();
+		var p2 = Play.Find("Player2").GetComponent<Player2HUD>();
 		Assert.Equal(new[] { 2, 0, 1 }, new[] { p1.ActivePlayers, p1.Section, p2.Section });
 		Assert.True(p1.Sprites.OverheatTexture.transform.localScale.y > 0);
-		float health = Find("Player2").GetComponent<HealthManager>().Health;
+		float health = Play.Find("Player2").GetComponent<HealthManager>().Health;
 		Assert.True(health < 100);
 		Assert.Equal(p2.Points.OriginalHealthColorScale.x * health / 100, p2.Sprites.HealthBarColor.transform.localScale.x, 3);
-		Game.Run(20, input);
+		Play.Until(109);
 		Assert.False(p2.Sprites.HealthBarColor.guiTexture.enabled);
 		Assert.Equal(p1.Points.PlaceScreenPos, p1.Sprites.FirstTwoPlayer.transform.position);
 		Assert.Equal(p2.Points.PlaceScreenPos, p2.Sprites.SecondTwoPlayer.transform.position);
@@ -49,20 +45,20 @@ public class ArenaExtrasTests
 	public void Pause_StopsTimeAndResumeRestoresIt()
 	{
 		// Ctrl+Alt+Delete pauses; A on Resume resumes.
-		Play.Run("CharacterSetup", Join + "90 LeftControl\n90 RightAlt\n90 Delete", 91);
-		var timer = Find("Terrain").GetComponent<RoundTimer>();
+		Play.Match("60 LeftControl\n60 RightAlt\n60 Delete\n75 A1", 60);
+		var timer = Play.Find("Terrain").GetComponent<RoundTimer>();
 		float left = timer.TotalRoundTime;
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(PauseManager.GamePaused);
-		Assert.True(Find("PauseCamera").camera.enabled);
+		Assert.True(Play.Find("PauseCamera").camera.enabled);
 		Assert.Equal(0.5f, AudioListener.volume);
-		Game.Run(10);
+		Play.Until(70);
 		Assert.Equal(left, timer.TotalRoundTime);
-		Game.Run(10, InputScript.Parse("105 A1"));
+		Play.Until(80);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.False(PauseManager.GamePaused);
 		Assert.Equal(1f, AudioListener.volume);
-		Game.Run(5);
+		Play.Until(85);
 		Assert.True(timer.TotalRoundTime < left);
 	}
 
@@ -70,25 +66,24 @@ public class ArenaExtrasTests
 	public void Pause_BuildABotYesGoesBackToSetupAndQuitYesQuits()
 	{
 		// Escape, down three times to Build A Bot, A, up to Yes, A.
-		var lines = Play.Run("CharacterSetup", Join + "90 Escape\n92 Vertical1=-1\n94 Vertical1=-1\n96 Vertical1=-1\n98 A1\n" +
-			"100 Up\n102 A1", 104);
-		Assert.Contains(lines, l => l.StartsWith("frame 102: loaded scene CharacterSetup"));
-		Assert.Null(Find("Player1"));
+		var lines = Play.Match("60 Escape\n62 Vertical1=-1\n64 Vertical1=-1\n66 Vertical1=-1\n68 A1\n70 Up\n72 A1", 73);
+		Assert.Contains(lines, l => l.StartsWith($"frame {Play.At(72)}: loaded scene CharacterSetup"));
+		Assert.Null(Play.Find("Player1"));
 		Assert.Equal(1f, Time.timeScale);
 		// Player 2's Start, then up from Resume wraps to Quit.
-		lines = Play.Run("CharacterSetup", Join + "90 Start2\n92 Up\n94 A2\n96 Up\n98 A2", 110);
-		Assert.Equal("frame 98: quit", lines.Last());
+		lines = Play.Match("60 Start2\n62 Up\n64 A2\n66 Up\n68 A2", 79);
+		Assert.Equal($"frame {Play.At(68)}: quit", lines.Last());
 	}
 
 	[Fact]
 	public void Announcer_CallsTheRoundsEnd()
 	{
 		// F cuts the round to its last second.
-		Play.Run("CharacterSetup", Join + "85 F", 140);
-		var vo = Find("VOManager");
+		Play.Match("55 F", 109);
+		var vo = Play.Find("VOManager");
 		Assert.True(vo.GetComponent<SoundManager>().CurrentlyPlaying);
 		Assert.True(vo.audio.isPlaying);
-		Game.Run(60);
+		Play.Until(169);
 		Assert.False(vo.GetComponent<SoundManager>().CurrentlyPlaying);
 	}
 
@@ -96,40 +91,40 @@ public class ArenaExtrasTests
 	public void Sound_LevelSourcePlaysTheRobotsSoundsAndMusicFollowsMute()
 	{
 		// Mute music, as the main menu's options leave it.
-		Game.Start("CharacterSetup");
+		Play.StartMatch("20 Fire1");
 		OptionToggles.MuteMusicActivated = true;
-		Game.Run(51, InputScript.Parse(Join + "50 Fire1"));
-		var level = Find("LevelSoundManager").audio;
-		Assert.Same(level, Find("Player2").GetComponent<SoundFXManager>().Source);
+		Play.Until(20);
+		var level = Play.Find("LevelSoundManager").audio;
+		Assert.Same(level, Play.Find("Player2").GetComponent<SoundFXManager>().Source);
 		Assert.True(level.isPlaying);
-		Assert.Equal(0f, Find("BGMusicObj").audio.volume);
+		Assert.Equal(0f, Play.Find("BGMusicObj").audio.volume);
 	}
 
 	[Fact]
 	public void Cameras_OpeningGrowsTheViewsAndTheOverviewTurns()
 	{
-		Play.Run("CharacterSetup", Join, 75);
+		Play.Match("", 44);
 		// Player 1's view has grown for 19 frames about the middle of its quarter; control comes back with Short2.
-		var view = Find("Player1").GetComponent<BetweenRoundShowCam>().Cam.camera.rect;
+		var view = Play.Find("Player1").GetComponent<BetweenRoundShowCam>().Cam.camera.rect;
 		Assert.Equal(new[] { 0.095f, 0.095f, 0.25f, 0.75f }, new[] { view.width, view.height, view.x + view.width / 2, view.y + view.height / 2 }.Select(v => (float)System.Math.Round(v, 3)));
-		Assert.False(Find("Player1").GetComponent<CustomCharacterController>().enabled);
-		Game.Run(6);
-		Assert.True(Find("Player1").GetComponent<CustomCharacterController>().enabled);
-		Assert.True(Find("Platform1").GetComponent<Launcher>().Block);
-		Assert.Null(Find("Opening"));
-		Assert.Equal(10f, Find("MainCamColumn").transform.eulerAngles.y, 1);
+		Assert.False(Play.Find("Player1").GetComponent<CustomCharacterController>().enabled);
+		Play.Until(50);
+		Assert.True(Play.Find("Player1").GetComponent<CustomCharacterController>().enabled);
+		Assert.True(Play.Find("Platform1").GetComponent<Launcher>().Block);
+		Assert.Null(Play.Find("Opening"));
+		Assert.Equal(10f, Play.Find("MainCamColumn").transform.eulerAngles.y, 1);
 	}
 
 	[Fact]
 	public void Hazards_CarryBounceLaunchAndKill()
 	{
-		Play.Run("CharacterSetup", Join, 82);
-		GameObject p1 = Find("Player1"), p2 = Find("Player2");
+		Play.Match("", 51);
+		GameObject p1 = Play.Find("Player1"), p2 = Play.Find("Player2");
 		Put(p1, -25, 25, 8);
 		Assert.True(p1.rigidbody.velocity.y > 5);
 		Put(p2, 25, -25, 8);
 		Assert.True(p2.GetComponent<HealthManager>().PlayingRespawnCam);
-		var lift = Find("MovingPlatform").transform;
+		var lift = Play.Find("MovingPlatform").transform;
 		Put(p1, lift.position.x, 25, 8);
 		float x = p1.transform.position.x;
 		Game.Run(10);
@@ -137,27 +132,25 @@ public class ArenaExtrasTests
 		Put(p1, -16, 0, 10);
 		Assert.NotNull(p1.GetComponent<LaunchBoost>());
 		// The props: the banner's middle colour, the curtain opening, then gone.
-		Assert.Equal(Color.green, Find("Banner").renderer.materials[1].color);
-		Assert.True(Find("Curtain").transform.position.y > 5);
+		Assert.Equal(Color.green, Play.Find("Banner").renderer.materials[1].color);
+		Assert.True(Play.Find("Curtain").transform.position.y > 5);
 		Game.Run(30);
-		Assert.Null(Find("Curtain"));
+		Assert.Null(Play.Find("Curtain"));
 	}
 
 	[Fact]
 	public void DebugReport_CountsTheShotsAndKills()
 	{
-		Game.Start("CharacterSetup");
-		Find("DebugCollector").GetComponent<DebugScript>().CollectDebugInfo = true;
-		// Player 1 aims at player 2 and fires six shots, the sixth kills (at frame 184); the round is cut short; then the frame-time
-		// counter is shown and its menu button pressed.
-		var input = InputScript.Parse(Join + "35-37 Joystick Y1=0.05\n85 Fire1\n95 Fire1\n105 Fire1\n115 Fire1\n125 Fire1\n135 Fire1\n" +
-			"190 F\n245 FPS\n250 Menu");
-		Game.Run(246, input);
-		var fps = Find("FPSCounter").GetComponent<FPSCounter>();
+		// Player 1 aims at player 2 and fires six shots, the sixth kills (at frame 154); the round is cut short; then the frame-time
+		// counter is shown and its menu button pressed. The collector is switched on as the set-up loads, before its Start.
+		Play.StartMatch("5-7 Joystick Y1=0.05\n55 Fire1\n65 Fire1\n75 Fire1\n85 Fire1\n95 Fire1\n105 Fire1\n160 F\n215 FPS\n220 Menu");
+		Play.Until(Play.SetUp - Play.Arena);
+		Play.Find("DebugCollector").GetComponent<DebugScript>().CollectDebugInfo = true;
+		Play.Until(215);
+		var fps = Play.Find("FPSCounter").GetComponent<FPSCounter>();
 		Assert.True((bool)typeof(FPSCounter).GetField("Show", Hidden).GetValue(fps));
-		Game.Run(5, input);
-		Assert.Contains(Game.Lines, l => l.StartsWith("frame 250: loaded scene MainMenu"));
-		var debug = Find("DebugCollector").GetComponent<DebugScript>();
+		Assert.Contains(Play.Until(220), l => l.StartsWith($"frame {Play.At(220)}: loaded scene MainMenu"));
+		var debug = Play.Find("DebugCollector").GetComponent<DebugScript>();
 		var file = (StreamWriter)typeof(DebugScript).GetField("CurrFile", Hidden).GetValue(debug);
 		string path = ((FileStream)file.BaseStream).Name;
 		Object.DestroyImmediate(debug.gameObject);

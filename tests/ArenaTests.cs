@@ -1,34 +1,14 @@
-// The match in the arena, BuildABot, from the character set-up as the start joins it: players 1 and 2 join and ready up,
-// player 1's Start takes both robots to the arena (loaded at frame 30).
-using System.Collections.Generic;
+// The match in the arena, BuildABot, reached as the program reaches it (Play.Match): players 1 and 2 join and
+// ready up, player 1's Start takes both robots to the arena; frames count from the arena's load.
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class ArenaTests
 {
-	const string Join = "2 Alpha1\n2 Alpha2\n15 Start1\n15 Start2\n30 Start1\n";
 	// Player 1 fires at player 2 (who stands 20 units ahead): six shots, each 20 of its 100 health:
-	// the first hits at frame 93, the sixth kills at 138.
-	const string Kill = "45-91 Fire1\n";
-
-	static InputScript script;
-
-	/// <summary>Runs the set-up and the match to the frame, with the input (frames from the start).</summary>
-	static List<string> Match(string input, int frames)
-	{
-		script = InputScript.Parse(Join + input);
-		Game.Start("CharacterSetup");
-		Game.Run(31, script);
-		return Until(frames);
-	}
-
-	/// <summary>Runs on to the frame.</summary>
-	static List<string> Until(int frame)
-	{
-		Game.Run(frame - EngineHost.Frame, script);
-		return Game.Lines.ToList();
-	}
+	// the first hits at frame 63, the sixth kills at 108.
+	const string Kill = "15-61 Fire1\n";
 
 	static T Of<T>(string name) where T : Component
 	{
@@ -38,7 +18,7 @@ public class ArenaTests
 	[Fact]
 	public void EnteringTheArenaAppliesEachFittedPartsUpgrade()
 	{
-		var lines = Match("", 33);
+		var lines = Play.Match("", 2);
 		// The basic body's fitted parts: Invisibility on the chest, ThunderDome on the back, None elsewhere.
 		var robot = Play.Find("Player1");
 		Assert.NotNull(robot.GetComponent<InvisibleWhenHit>());
@@ -47,20 +27,23 @@ public class ArenaTests
 		Assert.NotNull(robot.GetComponent<PlayerReferenceForColliders>());
 		Assert.Single(EngineHost.SceneObjects(), o => o.name == "LoopCam2(Clone)");
 		Assert.DoesNotContain(lines, l => l.Contains("has no type"));
+		// The split screen is set up (two players: the overview camera is off), and nothing threw.
+		Assert.False(Of<BABSplitScreen>("BABSplitScreen").MainCam.camera.enabled);
+		Assert.DoesNotContain(lines, l => l.Contains("exception"));
 	}
 
 	[Fact]
 	public void SticksMoveTurnAndJumpTheRobot()
 	{
-		// The opening gives control back at frame 81: player 1 turns from facing +x a quarter right, then walks to its
+		// The opening gives control back at frame 51: player 1 turns from facing +x a quarter right, then walks to its
 		// right; player 2 jumps, and lands a second later.
-		Match("85-87 Joystick X1=0.5\n90-140 Horizontal1=1\n85 A2\n", 120);
+		Play.Match("55-57 Joystick X1=0.5\n60-110 Horizontal1=1\n55 A2\n", 89);
 		var one = Play.Find("Player1").transform;
 		var two = Of<CustomCharacterController>("Player2");
 		Assert.Equal(135f, one.eulerAngles.y, 0);
 		Assert.True(two.transform.position.y > 4);
 		Assert.Equal(0, two.Jump.NumberOfJumps);
-		Until(195);
+		Play.Until(164);
 		Assert.True(one.position.x < -10.3f && one.position.z < -0.3f);
 		Assert.Equal(0.5f, two.transform.position.y, 2);
 		Assert.Equal(1, two.Jump.NumberOfJumps);
@@ -69,12 +52,12 @@ public class ArenaTests
 	[Fact]
 	public void ShotsHeatTheGunAndReloadCoolsIt()
 	{
-		// Three shots heat it; Reload at 70; the held Fire does nothing while it reloads.
-		Match("45-64 Fire1\n70 Reload1\n75-100 Fire1\n", 100);
+		// Three shots heat it; Reload at 40; the held Fire does nothing while it reloads.
+		Play.Match("15-34 Fire1\n40 Reload1\n45-70 Fire1\n", 69);
 		var gun = Of<WeaponManager>("Player1");
 		Assert.True(gun.Data.Reloading);
 		Assert.InRange(gun.Data.CurrentOverheat, 90, 110);
-		Until(125);
+		Play.Until(94);
 		Assert.False(gun.Data.Reloading);
 		Assert.Equal(0f, gun.Data.CurrentOverheat, 0);
 	}
@@ -82,16 +65,16 @@ public class ArenaTests
 	[Fact]
 	public void AShotRobotDiesWatchesTheKillCameraAndRespawns()
 	{
-		Match(Kill + "142-144 A2\n", 100);
+		Play.Match(Kill + "112-114 A2\n", 69);
 		var health = Of<HealthManager>("Player2");
 		Assert.Equal(80f, health.Health);
-		Until(140);
+		Play.Until(109);
 		Assert.True(health.PlayingRespawnCam);
 		Assert.True(Play.Find("LoopCam2(Clone)").camera.enabled);
 		Assert.True(Of<GUITexture>("2PressA").enabled);
 		Assert.True(Play.Find("Player2").collider.isTrigger);
 		// A held skips the rest of the three seconds.
-		Until(147);
+		Play.Until(116);
 		Assert.False(health.PlayingRespawnCam);
 		Assert.Equal(100f, health.Health);
 		Assert.Contains(Of<RespawnPoints>("RespawnHolder").Points, p => Vector3.Distance(p.transform.position, Play.Find("Player2").transform.position) < 0.5f);
@@ -102,7 +85,7 @@ public class ArenaTests
 	[Fact]
 	public void TheKillIsCreditedToTheShooterOnTheScoreboard()
 	{
-		Match(Kill, 139);
+		Play.Match(Kill, 108);
 		var score = Of<Scoreboard>("Scoreboard");
 		Assert.Equal(1, score.Player1Kills);
 		Assert.Equal(0, score.Player2Kills);
@@ -116,14 +99,14 @@ public class ArenaTests
 	public void RoundsRunOutAndFFastForwardsThemAndTheBreaks()
 	{
 		// F cuts the round to its last second, then the break to its last second.
-		Match("40 F\n100 F\n", 95);
+		Play.Match("10 F\n70 F\n", 64);
 		var timer = Of<RoundTimer>("Terrain");
 		Assert.True(RoundTimer.GlobalBetweenRound);
 		Assert.False(Of<StateMachineController>("Player1").movementAllowed);
 		Assert.Equal(2, timer.CurrentRound);
 		Assert.StartsWith("10 Seconds Until Round: 2", Of<GUIText>("RoundTime").text);
 		Assert.Equal(1, Of<Scoreboard>("Scoreboard").Player1Points);
-		Until(160);
+		Play.Until(129);
 		Assert.True(timer.InRound);
 		Assert.False(RoundTimer.GlobalBetweenRound);
 		Assert.True(Of<StateMachineController>("Player1").shootingAllowed);
@@ -134,8 +117,8 @@ public class ArenaTests
 	public void ScrollLockEndsTheGameAtOnce()
 	{
 		// The game's results go to the victory screen on EndOfGameObject (read here as the scene loads).
-		var lines = Match("40 ScrollLock\n", 41);
-		Assert.Contains("frame 40: loaded scene VictoryScene (index 7)", lines);
+		var lines = Play.Match("10 ScrollLock\n", 10);
+		Assert.Contains($"frame {Play.At(10)}: loaded scene VictoryScene (index 7)", lines);
 		var results = Of<PersistentScript>("EndOfGameObject");
 		Assert.True(results.P1Playing && results.P2Playing && !results.P3Playing);
 		Assert.Equal(2, results.lastPlayersToBePlaying);
@@ -145,11 +128,8 @@ public class ArenaTests
 	[Fact]
 	public void WithAutoPlayTheBotsCountDownSeekAndShoot()
 	{
-		// Button 8 in the main menu; A starts the game, Start skips the intro, then the set-up as the others.
-		script = InputScript.Parse("2 A1\n3 8\n258 Start1\n262 Alpha1\n262 Alpha2\n275 Start1\n275 Start2\n290 Start1\n");
-		Game.Start("MainMenu");
-		Game.Run(291, script);
-		var lines = Until(460);
+		// Button 8 in the main menu turns AutoPlay on; then the way to the arena as the others.
+		var lines = Play.Match("", 169, menu: "3 8");
 		Assert.Contains(lines, l => l.EndsWith("loaded scene BuildABot (index 6)"));
 		Assert.True(Of<StateMachineController>("Player2").StateMachineActivated);
 		foreach (string step in new[] { "Starting in 3...", "Starting in 1...", "Start AI", "Start Seeking", "Start Destroying", "shooting" })
@@ -160,16 +140,16 @@ public class ArenaTests
 	[Fact]
 	public void TheGunBurnsOutAtMaxOverheatAndVentsBackToZero()
 	{
-		// Fire held throughout: the twelfth shot (frame 144) burns the gun out at 500; it vents 50 a second and fires
+		// Fire held throughout: the twelfth shot (frame 114) burns the gun out at 500; it vents 50 a second and fires
 		// again once below zero.
-		Match("45-700 Fire1\n", 150);
+		Play.Match("15-670 Fire1\n", 119);
 		var gun = Of<WeaponManager>("Player1");
 		Assert.True(gun.Data.BurntOut);
 		Assert.Equal(494f, gun.Data.CurrentOverheat, 0);
-		Until(400);
+		Play.Until(369);
 		Assert.True(gun.Data.BurntOut);
 		Assert.Equal(244f, gun.Data.CurrentOverheat, 0);
-		Until(650);
+		Play.Until(619);
 		Assert.False(gun.Data.BurntOut);
 		Assert.Equal(45f, gun.Data.CurrentOverheat, 0);
 	}
@@ -178,7 +158,7 @@ public class ArenaTests
 	public void AKillIsCreditedOnceADeath()
 	{
 		// Two killing blows on one robot before it dies count once; after its respawn (A skips the kill camera) it counts again.
-		Match("34-36 A2\n", 33);
+		Play.Match("4-6 A2\n", 2);
 		var shot = ((GameObject)Object.Instantiate(Resources.Load("Player1BulletBlank"))).GetComponent<BaseBullet>();
 		shot.Owner = Play.Find("Player1");
 		shot.Stats.Damage = 150;
@@ -186,7 +166,7 @@ public class ArenaTests
 		shot.DealDamage(Play.Find("Player2"));
 		var score = Of<Scoreboard>("Scoreboard");
 		Assert.Equal(1, score.Player1Kills);
-		Until(38);
+		Play.Until(7);
 		Assert.Equal(100f, Of<HealthManager>("Player2").Health);
 		shot.DealDamage(Play.Find("Player2"));
 		Assert.Equal(2, score.Player1Kills);
@@ -197,12 +177,12 @@ public class ArenaTests
 	public void ARoundsPointGoesToEveryPlayerTiedOnMostKills()
 	{
 		// Round 1: player 1 kills player 2 and alone has the most. Round 2: nobody kills, so all four tie on none.
-		Match(Kill + "140 F\n200 F\n260 F\n", 195);
+		Play.Match(Kill + "110 F\n170 F\n230 F\n", 164);
 		var score = Of<Scoreboard>("Scoreboard");
 		Assert.Equal(new[] { 1, 0, 0, 0 }, new[] { score.Player1Points, score.Player2Points, score.Player3Points, score.Player4Points });
 		Assert.True(Of<GUITexture>("Crown1").enabled);
 		Assert.False(Of<GUITexture>("Crown2").enabled);
-		Until(315);
+		Play.Until(284);
 		Assert.Equal(new[] { 2, 1, 1, 1 }, new[] { score.Player1Points, score.Player2Points, score.Player3Points, score.Player4Points });
 	}
 
@@ -210,11 +190,11 @@ public class ArenaTests
 	public void TheGameEndsWhenAPlayerReachesPointsToWin()
 	{
 		// Three rounds all tied on no kills: everyone reaches PointsToWin (3) at the end of the third.
-		Match("40 F\n100 F\n160 F\n220 F\n280 F\n", 300);
+		Play.Match("10 F\n70 F\n130 F\n190 F\n250 F\n", 269);
 		Assert.Equal("BuildABot", Application.loadedLevelName);
 		Assert.Equal(2, Of<Scoreboard>("Scoreboard").Player1Points);
-		var lines = Until(332);
-		Assert.Contains("frame 331: loaded scene VictoryScene (index 7)", lines);
+		var lines = Play.Until(301);
+		Assert.Contains($"frame {Play.At(301)}: loaded scene VictoryScene (index 7)", lines);
 		var results = Of<PersistentScript>("EndOfGameObject");
 		Assert.Equal(new[] { 3, 3, 3, 3 }, new[] { results.player1RoundsWon, results.player2RoundsWon, results.player3RoundsWon, results.player4RoundsWon });
 	}

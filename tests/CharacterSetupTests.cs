@@ -1,4 +1,5 @@
-// CharacterSetup: players join, choose a body and a part for each slot, ready up, and Start takes the robots to the arena.
+// CharacterSetup: players join, choose a body and a part for each slot, ready up, and Start takes the robots to the arena;
+// reached as the program reaches it (Play.StartSetUp), frames counted from its load.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -15,11 +16,11 @@ public class CharacterSetupTests
 	{
 		// Player 1 turns forward to FourArms, player 2 back to FourLegs; player 2 goes back from ready, so the first
 		// Start with both needed finds one ready player and starts nothing.
-		var lines = Play.Run("CharacterSetup", "2 Alpha1\n2 Alpha2\n5 RBumper1\n5 LBumper2\n15 Start1\n15 Start2\n20 B2\n30 Start1\n" +
-			"32 Start2\n45 Start1", 47);
-		// Until the arena loads, on the last Start, nothing went wrong; then each player has the one robot chosen.
-		Assert.Equal("frame 45: loaded scene BuildABot (index 6)", lines[lines.FindIndex(l => l.Contains("loaded scene BuildABot"))]);
-		Assert.DoesNotContain(lines.TakeWhile(l => !l.Contains("loaded scene BuildABot")), l => l.Contains("exception") || l.Contains("error"));
+		Play.StartSetUp("4 Alpha1\n4 Alpha2\n7 RBumper1\n7 LBumper2\n17 Start1\n17 Start2\n22 B2\n32 Start1\n34 Start2\n47 Start1");
+		var lines = Play.Until(48);
+		// The arena loads on the last Start, and nothing went wrong up to its first frame; each player has the one robot chosen.
+		Assert.Equal($"frame {Play.At(47)}: loaded scene BuildABot (index 6)", lines[lines.FindIndex(l => l.Contains("loaded scene BuildABot"))]);
+		Assert.DoesNotContain(lines, l => l.Contains("exception") || l.Contains("error"));
 		Assert.Equal(new[] { "Player1", "Player2" }, EngineHost.SceneObjects().Select(o => o.name).Where(n => n == "Player1" || n == "Player2").OrderBy(n => n));
 		Assert.True(Play.Find("Player1").GetComponent<BodyType>().Big);
 		Assert.True(Play.Find("Player2").GetComponent<BodyType>().Small);
@@ -32,16 +33,15 @@ public class CharacterSetupTests
 	public void PlayersChooseAPartPerSlotAndFightWithIt()
 	{
 		// Player 1 (FourArms) opens the head list and goes down twice; player 2 (Basic) moves right to the left arm
-		// and goes down once; both lists are open at frame 27.
-		string input = "2 Alpha1\n2 Alpha2\n5 RBumper1\n15 A1\n17 Vertical1=-1\n19 Vertical1=-1\n29 B1\n31 Start1\n" +
-			"12 Horizontal2=1\n24 A2\n26 Vertical2=-1\n28 A2\n30 Start2\n44 Start1";
-		Play.Run("CharacterSetup", input, 28);
+		// and goes down once; both lists are open at frame 29.
+		Play.StartSetUp("4 Alpha1\n4 Alpha2\n7 RBumper1\n17 A1\n19 Vertical1=-1\n21 Vertical1=-1\n31 B1\n33 Start1\n" +
+			"14 Horizontal2=1\n26 A2\n28 Vertical2=-1\n30 A2\n32 Start2\n46 Start1");
+		Play.Until(29);
 		Assert.StartsWith("Robots Sometimes Weep", Play.Find("P1Description").GetComponent<GUIText>().text);
 		Assert.StartsWith("Bouncy Bullets", Play.Find("P2Description").GetComponent<GUIText>().text);
 		Assert.Equal(3, Play.Find("P1ModelSpot1").transform.childCount + Play.Find("P1ModelSpot2").transform.childCount +
 			Play.Find("P1ModelSpot3").transform.childCount);
-		Game.Run(18, InputScript.Parse(input));
-		Assert.Contains(Game.Lines, l => l.Contains("loaded scene BuildABot"));
+		Assert.Contains(Play.Until(47), l => l.Contains("loaded scene BuildABot"));
 		Assert.True(Fitted("Player1", "Head", "RobotsSometimesWeep"));
 		Assert.False(Fitted("Player1", "Head", "None"));
 		Assert.True(Fitted("Player2", "LeftArm", "Bouncy"));
@@ -55,18 +55,15 @@ public class CharacterSetupTests
 	public void StartNeedsTwoReadyPlayersAndNoneStillBuilding()
 	{
 		// One ready player: Start starts nothing.
-		string input = "2 Alpha1\n15 Start1\n30 Start1\n32 Alpha2\n32 Alpha3\n45 Start2\n60 Start1\n62 Start3\n75 Start1";
-		var lines = Play.Run("CharacterSetup", input, 32);
-		Assert.DoesNotContain(lines, l => l.Contains("loaded scene BuildABot"));
+		Play.StartSetUp("4 Alpha1\n17 Start1\n32 Start1\n34 Alpha2\n34 Alpha3\n47 Start2\n62 Start1\n64 Start3\n77 Start1");
+		Assert.DoesNotContain(Play.Until(33), l => l.Contains("loaded scene BuildABot"));
 		Assert.True(Play.Find("P1Manager").GetComponent<P1Creation>().PlayerIsReady);
 		// Two ready while a third still builds: still nothing, and no banner.
-		Game.Run(30, InputScript.Parse(input));
-		Assert.DoesNotContain(Game.Lines, l => l.Contains("loaded scene BuildABot"));
+		Assert.DoesNotContain(Play.Until(63), l => l.Contains("loaded scene BuildABot"));
 		Assert.False(Play.Find("Banner").activeSelf);
 		// The third ready: the banner shows and Start loads the arena.
-		Game.Run(13, InputScript.Parse(input));
+		Play.Until(76);
 		Assert.True(Play.Find("Banner").activeSelf);
-		Game.Run(1, InputScript.Parse(input));
-		Assert.Contains("frame 75: loaded scene BuildABot (index 6)", Game.Lines);
+		Assert.Contains($"frame {Play.At(77)}: loaded scene BuildABot (index 6)", Play.Until(77));
 	}
 }

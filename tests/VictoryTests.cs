@@ -14,12 +14,11 @@ public class VictoryTests
 			.OrderBy(r => r.place).Select(r => r.name + ":" + r.place));
 	}
 
-	/// <summary>Play chosen in MainMenu at the frame, the intro skipped, two players join and ready up, F cuts every
-	/// round and break short: the arena loads 288 frames later, the podiums 301 frames after that.</summary>
+	/// <summary>Play chosen in MainMenu at the frame and the way to a match (Play.Join), F cutting every round and break
+	/// short: the arena loads 288 frames later, the podiums 301 frames after that.</summary>
 	static string Match(int play)
 	{
-		return $"{play} A1\n{play + 258} Start1\n{play + 260} Alpha1\n{play + 260} Alpha2\n{play + 273} Start1\n{play + 273} Start2\n" +
-			$"{play + 288} Start1\n" + string.Concat(Enumerable.Range(0, 41).Select(i => $"{play + 298 + 10 * i} F\n"));
+		return Play.ToSetUp(Play.Join(string.Concat(Enumerable.Range(1, 41).Select(i => $"{10 * i} F\n"))), play);
 	}
 
 	[Fact]
@@ -45,10 +44,11 @@ public class VictoryTests
 	}
 
 	/// <summary>The podiums after a match whose players ended with these rounds won, kills and deaths: the robots were
-	/// made and started in CharacterSetup, the arena's EndOfGameObject carries the totals.</summary>
+	/// made and started in CharacterSetup (reached as the program reaches it), the arena's EndOfGameObject carries the totals.</summary>
 	static string Podiums(params (int rounds, int kills, int deaths)[] players)
 	{
-		Game.Start("CharacterSetup");
+		Play.StartSetUp("");
+		Play.Until(0);
 		for (int i = 1; i <= players.Length; i++)
 		{
 			var bot = (GameObject)Object.Instantiate(Resources.Load<GameObject>("Robots/Basic"));

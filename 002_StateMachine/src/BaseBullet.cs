@@ -85,7 +85,7 @@ public class BaseBullet : MonoBehaviour
 			health.Health = Mathf.Min(health.Health + damage, health.TotalHealth);
 		}
 
-		gameObject.SendMessage("AssignPoints", new GameObject[] { Owner, victim });
+		gameObject.SendMessage("AssignPoints", new GameObject[] { Owner, victim }, SendMessageOptions.DontRequireReceiver);
 	}
 
 	// One result a shot: a hit, or a miss when the bullet goes without hitting.
