@@ -16,6 +16,7 @@ public static partial class Prefabs
 				shot.transform.localScale = Vector3.one * 0.3f;
 				shot.AddComponent<Rigidbody>().useGravity = false;
 				shot.AddComponent<BoxCollider>();
+				shot.AddComponent<MeshRenderer>();
 				shot.AddComponent<BaseBullet>();
 				return shot;
 			});

@@ -16,5 +16,7 @@ public static partial class Scenes
 		steps += " DestroyPlayer1 DestroyPlayer2 DestroyPlayer3 DestroyPlayer4 DestroyPlayer5 SetQMark";
 		for (int i = 1; i <= 11; i++) steps += " part" + i;
 		intro.AddComponent<AnimationEvents>().Events = (steps + " CallCameras").Split(' ');
+		// The debug tool that goes back to the main menu on B1, the one button the intro leaves free.
+		intro.AddComponent<MainMenuReturn>();
 	}
 }

@@ -200,6 +200,8 @@ namespace UnityEngine
 		internal static void Step(float dt)
 		{
 			var all = Colliders().Select(c => new Entry { c = c, rb = c.attachedRigidbody, box = c.WorldBox() }).ToList();
+			// What a script moved into another since the last step touches it, even if the step pushes them apart.
+			var before = Pairs(all.Select(e => new Entry { c = e.c, rb = e.rb, box = e.box }).ToList());
 			var bodies = Runtime.objects.Where(g => !g.destroyed && !g.prefab && g.activeInHierarchy)
 				.SelectMany(g => g.components.OfType<Rigidbody>()).Where(r => !r.destroyed && r.awake).ToList();
 			var byBody = all.Where(e => e.rb != null).GroupBy(e => e.rb).ToDictionary(g => g.Key, g => g.ToList());
@@ -218,7 +220,7 @@ namespace UnityEngine
 				Move(rb, own.Where(e => !e.c.isTrigger).ToList(), all, dt);
 				foreach (Entry e in own) e.box = e.c.WorldBox();
 			}
-			Contacts(all);
+			Contacts(all, before);
 			Particles(dt, all);
 		}
 
@@ -265,7 +267,21 @@ namespace UnityEngine
 
 		/// <summary>Touching or overlapping pairs with a body (a non-kinematic one unless a trigger is involved): Enter, Stay
 		/// and Exit messages.</summary>
-		static void Contacts(List<Entry> all)
+		static void Contacts(List<Entry> all, Dictionary<(Collider, Collider), bool> touched)
+		{
+			var now = Pairs(all);
+			foreach (var pair in touched) now[pair.Key] = pair.Value;
+			var before = contacts;
+			contacts = now;
+			foreach (var pair in now.OrderBy(p => p.Key.Item1.id).ThenBy(p => p.Key.Item2.id))
+				Notify(pair.Key.Item1, pair.Key.Item2, before.ContainsKey(pair.Key) ? "Stay" : "Enter", pair.Value);
+			foreach (var pair in before)
+				if (!now.ContainsKey(pair.Key) && Valid(pair.Key.Item1) && Valid(pair.Key.Item2))
+					Notify(pair.Key.Item1, pair.Key.Item2, "Exit", pair.Value);
+		}
+
+		/// <summary>The touching or overlapping pairs, each with whether a trigger is involved.</summary>
+		static Dictionary<(Collider, Collider), bool> Pairs(List<Entry> all)
 		{
 			var sorted = all.OrderBy(e => e.box.min.x).ToArray();
 			var now = new Dictionary<(Collider, Collider), bool>();
@@ -280,13 +296,7 @@ namespace UnityEngine
 					if (trigger || a.rb != null && !a.rb.isKinematic || b.rb != null && !b.rb.isKinematic) now[Key(a.c, b.c)] = trigger;
 				}
 			}
-			var before = contacts;
-			contacts = now;
-			foreach (var pair in now.OrderBy(p => p.Key.Item1.id).ThenBy(p => p.Key.Item2.id))
-				Notify(pair.Key.Item1, pair.Key.Item2, before.ContainsKey(pair.Key) ? "Stay" : "Enter", pair.Value);
-			foreach (var pair in before)
-				if (!now.ContainsKey(pair.Key) && Valid(pair.Key.Item1) && Valid(pair.Key.Item2))
-					Notify(pair.Key.Item1, pair.Key.Item2, "Exit", pair.Value);
+			return now;
 		}
 
 		static void Notify(Collider a, Collider b, string phase, bool trigger)
