@@ -19,11 +19,6 @@ public static partial class Scenes
 		// Where the robots start (PlayerRespawn); the respawn points after a death lie twice as far out.
 		Vector3[] starts = { new Vector3(-10, 1, 0), new Vector3(10, 1, 0), new Vector3(0, 1, -10), new Vector3(0, 1, 10) };
 
-		// The project's collision matrix: bullets pass through bullets (BulletsCollide lets other players' bullets meet).
-		for (int a = 11; a <= 14; a++)
-			for (int b = 11; b <= 14; b++)
-				Physics.IgnoreLayerCollision(a, b);
-
 		// The ground, on layer 10, carries the round timer and its texts, crowns, round camera, scoreboard
 		// background and music.
 		var timer = Solid("Terrain", 10, new Vector3(0, -0.5f, 0), new Vector3(80, 1, 80)).AddComponent<RoundTimer>();
