@@ -8,8 +8,8 @@ namespace UnityEngine
 	public class Texture2D : Texture { }
 	public class AudioClip : Object
 	{
-		/// <summary>Seconds; settable here so the host can give a clip its length.</summary>
-		public float length { get; set; } = 1f;
+		/// <summary>Seconds.</summary>
+		internal float length = 1f;
 	}
 	public class RuntimeAnimatorController : Object { }
 
@@ -95,7 +95,6 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController;
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void SetBool(string name, bool value) => bools[name] = value;
-		public bool GetBool(string name) => bools.TryGetValue(name, out bool v) && v;
 	}
 
 	/// <summary>Plays from its Awake (playOnAwake) or Play() for duration seconds (forever if loop); while it plays,

@@ -20,7 +20,7 @@ namespace UnityEngine
 		/// <summary>Not serialized, as in Unity: a copy starts at rest.</summary>
 		[NonSerialized] public Vector3 velocity;
 		public bool useGravity = true;
-		public bool isKinematic;
+		internal bool isKinematic;
 		/// <summary>Freezing a position axis zeroes that part of the velocity; rotation freezes are only kept.</summary>
 		public RigidbodyConstraints constraints;
 		internal Vector3 stepVelocity;

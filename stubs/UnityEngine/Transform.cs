@@ -55,7 +55,7 @@ namespace UnityEngine
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
 
-		public void SetParent(Transform newParent, bool worldPositionStays)
+		internal void SetParent(Transform newParent, bool worldPositionStays)
 		{
 			if (newParent == parentT) return;
 			for (Transform t = newParent; t != null; t = t.parentT) if (t == this) return;
