@@ -96,11 +96,16 @@ public static class Game
 		return sb.ToString();
 	}
 
-	static string Describe(object v)
+	static string Describe(object v) => Describe(v, true);
+
+	/// <summary>A value as the inspector shows it; a nested [Serializable] class with its public fields, one level deep.</summary>
+	static string Describe(object v, bool open)
 	{
 		if (v is UnityEngine.Object o) return o == null ? "null" : o.name;
 		if (v is string s) return "\"" + s + "\"";
 		if (v is System.Collections.IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Describe)) + "]";
+		if (open && v != null && v.GetType().IsDefined(typeof(SerializableAttribute), false))
+			return "{" + string.Join(", ", v.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + " = " + Describe(f.GetValue(v), false))) + "}";
 		return v == null ? "null" : v.ToString();
 	}
 }
@@ -118,6 +123,7 @@ public class InputScript
 			string line = raw.Trim();
 			if (line == "" || line.StartsWith("#")) continue;
 			string[] parts = line.Split((char[])null, 2, StringSplitOptions.RemoveEmptyEntries);
+			if (parts.Length < 2) throw new FormatException("input line without a name: " + line);
 			string[] span = parts[0].Split('-');
 			string[] nv = parts[1].Trim().Split('=');
 			int first = int.Parse(span[0]);
@@ -129,7 +135,7 @@ public class InputScript
 
 	public Dictionary<string, float> At(int frame)
 	{
-		var held = new Dictionary<string, float>();
+		var held = new Dictionary<string, float>(StringComparer.OrdinalIgnoreCase);
 		foreach (var e in events)
 			if (frame >= e.first && frame <= e.last) held[e.name] = e.value;
 		return held;

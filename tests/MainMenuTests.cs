@@ -11,14 +11,10 @@ public class MainMenuTests
 		// Down to HowToPlay, player 2's stick to Options, in, down twice to Mute music, toggle it, back to Play,
 		// up to Exit, confirm, up to Yes, confirm.
 		var lines = Play.Run("MainMenu", "3 Down\n5-6 Vertical2=-1\n8 A2\n10 Down\n12 Down\n14 A1\n16 B1\n18 Up\n20 A1\n22 Up\n24 A1", 40);
-		try
-		{
-			Assert.True(OptionToggles.MuteMusicActivated);
-			Assert.Equal(0f, Play.Find("Music").GetComponent<AudioSource>().volume);
-			Assert.Equal("Yes", Play.Find("Menu").GetComponent<MainMenuLogic>().CurrentSelectedOption);
-			Assert.Equal("frame 24: quit", lines.Last());
-		}
-		finally { OptionToggles.MuteMusicActivated = false; }
+		Assert.True(OptionToggles.MuteMusicActivated);
+		Assert.Equal(0f, Play.Find("Music").GetComponent<AudioSource>().volume);
+		Assert.Equal("Yes", Play.Find("Menu").GetComponent<MainMenuLogic>().CurrentSelectedOption);
+		Assert.Equal("frame 24: quit", lines.Last());
 	}
 
 	[Fact]

@@ -261,7 +261,7 @@ public class HealthManager : MonoBehaviour
 	{
 		StateMachineController st = gameObject.GetComponent<StateMachineController>();
 		if(st.StateMachineActivated)
-			st.StartCoroutine(st.Countdown_Enter());
+			st.ChangeState(StateMachineController.States.Countdown);
 		transform.localScale = new Vector3(1f,1f,1f);
 		// Debris emitters are spawned at the death position before the player is moved.
 		Instantiate(psystem, transform.position, new Quaternion(0,0,0,0));

@@ -24,12 +24,6 @@ public static partial class Prefabs
 		}
 		// A burst of particles that goes once it is over.
 		foreach (string emitter in new[] { "DeathExplodeEmitter", "BoltsEmitter", "SpringEmitter", "NutsEmitter", "RobotExplosion", "RespawnParticles" })
-			EngineHost.RegisterPrefab(emitter, () =>
-			{
-				var burst = Build.Obj(emitter);
-				burst.AddComponent<ParticleSystem>();
-				burst.AddComponent<ParticleKiller>();
-				return burst;
-			});
+			EngineHost.RegisterPrefab(emitter, () => Emitter(emitter, true, true));
 	}
 }

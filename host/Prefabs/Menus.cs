@@ -5,11 +5,6 @@ public static partial class Prefabs
 {
 	static partial void RegisterMenus()
 	{
-		EngineHost.RegisterPrefab("Firework", () =>
-		{
-			var firework = new GameObject("Firework");
-			firework.AddComponent<ParticleSystem>();
-			return firework;
-		});
+		EngineHost.RegisterPrefab("Firework", () => Emitter("Firework", true, false));
 	}
 }

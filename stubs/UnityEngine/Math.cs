@@ -199,18 +199,6 @@ namespace UnityEngine
 			return new Quaternion(a.x + (s * b.x - a.x) * t, a.y + (s * b.y - a.y) * t,
 				a.z + (s * b.z - a.z) * t, a.w + (s * b.w - a.w) * t).Normalized();
 		}
-		internal static Quaternion Slerp(Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			float d = Dot(a, b);
-			if (d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
-			if (d > 0.9995f) return Lerp(a, b, t);
-			float th = (float)Math.Acos(d), sa = (float)Math.Sin((1 - t) * th) / (float)Math.Sin(th), sb = (float)Math.Sin(t * th) / (float)Math.Sin(th);
-			return new Quaternion(a.x * sa + b.x * sb, a.y * sa + b.y * sb, a.z * sa + b.z * sb, a.w * sa + b.w * sb);
-		}
-		internal static float Angle(Quaternion a, Quaternion b) =>
-			(float)Math.Acos(Math.Min(Math.Abs(Dot(a.Normalized(), b.Normalized())), 1f)) * 2 * Mathf.Rad2Deg;
-
 		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1}, {w:F1})";
 	}
 
@@ -218,14 +206,10 @@ namespace UnityEngine
 	{
 		internal const float PI = (float)Math.PI, Deg2Rad = PI / 180f, Rad2Deg = 180f / PI;
 		public static float Abs(float f) => Math.Abs(f);
-		internal static int Abs(int i) => Math.Abs(i);
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
-		internal static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Min(float a, float b) => a < b ? a : b;
-		internal static float Max(float a, float b) => a > b ? a : b;
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
-		internal static int FloorToInt(float f) => (int)Math.Floor(f);
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		internal static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;

@@ -20,7 +20,6 @@ namespace UnityEngine
 		/// <summary>Not serialized, as in Unity: a copy starts at rest.</summary>
 		[NonSerialized] public Vector3 velocity;
 		public bool useGravity = true;
-		internal bool isKinematic;
 		/// <summary>Freezing a position axis zeroes that part of the velocity; rotation freezes are only kept.</summary>
 		public RigidbodyConstraints constraints;
 		internal Vector3 stepVelocity;
@@ -101,7 +100,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Vector3 point { get; internal set; }
-		internal Vector3 normal { get; set; }
 		public float distance { get; internal set; }
 		public Transform transform => collider?.transform;
 	}
@@ -109,7 +107,6 @@ namespace UnityEngine
 	internal struct Box
 	{
 		public Vector3 min, max;
-		public Vector3 center => (min + max) / 2;
 		public bool Overlaps(Box o, float margin) =>
 			min.x < o.max.x + margin && o.min.x < max.x + margin && min.y < o.max.y + margin && o.min.y < max.y + margin
 			&& min.z < o.max.z + margin && o.min.z < max.z + margin;
@@ -157,7 +154,6 @@ namespace UnityEngine
 				if (c.gameObject.layer == 2) continue; // Ignore Raycast
 				Box b = c.WorldBox();
 				float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-				int axis = 0;
 				for (int k = 0; k < 3; k++)
 				{
 					if (Math.Abs(dir[k]) < 1e-9f)
@@ -167,13 +163,12 @@ namespace UnityEngine
 					}
 					float t1 = (b.min[k] - origin[k]) / dir[k], t2 = (b.max[k] - origin[k]) / dir[k];
 					if (t1 > t2) (t1, t2) = (t2, t1);
-					if (t1 > tmin) { tmin = t1; axis = k; }
+					tmin = Math.Max(tmin, t1);
 					tmax = Math.Min(tmax, t2);
 				}
 				if (tmax < tmin || tmin < 0 || tmin > best) continue;
 				best = tmin;
-				Vector3 n = Vector3.zero; n[axis] = -Math.Sign(dir[axis]);
-				hitInfo = new RaycastHit { collider = c, point = origin + dir * tmin, normal = n, distance = tmin };
+				hitInfo = new RaycastHit { collider = c, point = origin + dir * tmin, distance = tmin };
 			}
 			return hitInfo.collider != null;
 		}
@@ -201,21 +196,17 @@ namespace UnityEngine
 		{
 			var all = Colliders().Select(c => new Entry { c = c, rb = c.attachedRigidbody, box = c.WorldBox() }).ToList();
 			// What a script moved into another since the last step touches it, even if the step pushes them apart.
-			var before = Pairs(all.Select(e => new Entry { c = e.c, rb = e.rb, box = e.box }).ToList());
+			var before = Pairs(all);
 			var bodies = Runtime.objects.Where(g => !g.destroyed && !g.prefab && g.activeInHierarchy)
 				.SelectMany(g => g.components.OfType<Rigidbody>()).Where(r => !r.destroyed && r.awake).ToList();
 			var byBody = all.Where(e => e.rb != null).GroupBy(e => e.rb).ToDictionary(g => g.Key, g => g.ToList());
 			foreach (Rigidbody rb in bodies)
 			{
-				if (!rb.isKinematic)
-				{
-					if (rb.useGravity) rb.velocity.y -= Gravity * dt;
-					if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) rb.velocity.x = 0;
-					if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) rb.velocity.y = 0;
-					if ((rb.constraints & RigidbodyConstraints.FreezePositionZ) != 0) rb.velocity.z = 0;
-				}
+				if (rb.useGravity) rb.velocity.y -= Gravity * dt;
+				if ((rb.constraints & RigidbodyConstraints.FreezePositionX) != 0) rb.velocity.x = 0;
+				if ((rb.constraints & RigidbodyConstraints.FreezePositionY) != 0) rb.velocity.y = 0;
+				if ((rb.constraints & RigidbodyConstraints.FreezePositionZ) != 0) rb.velocity.z = 0;
 				rb.stepVelocity = rb.velocity;
-				if (rb.isKinematic) continue;
 				var own = byBody.TryGetValue(rb, out var list) ? list : new List<Entry>();
 				Move(rb, own.Where(e => !e.c.isTrigger).ToList(), all, dt);
 				foreach (Entry e in own) e.box = e.c.WorldBox();
@@ -265,7 +256,7 @@ namespace UnityEngine
 		static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
 		static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
 
-		/// <summary>Touching or overlapping pairs with a body (a non-kinematic one unless a trigger is involved): Enter, Stay
+		/// <summary>Touching or overlapping pairs with a body, or a trigger: Enter, Stay
 		/// and Exit messages.</summary>
 		static void Contacts(List<Entry> all, Dictionary<(Collider, Collider), bool> touched)
 		{
@@ -293,7 +284,7 @@ namespace UnityEngine
 					Entry b = sorted[j];
 					if (ReferenceEquals(a.rb, b.rb) || !a.box.Overlaps(b.box, Touch) || Ignored(a.c, b.c)) continue;
 					bool trigger = a.c.isTrigger || b.c.isTrigger;
-					if (trigger || a.rb != null && !a.rb.isKinematic || b.rb != null && !b.rb.isKinematic) now[Key(a.c, b.c)] = trigger;
+					if (trigger || a.rb != null || b.rb != null) now[Key(a.c, b.c)] = trigger;
 				}
 			}
 			return now;
