@@ -104,7 +104,7 @@ public static class Game
 		if (v is UnityEngine.Object o) return o == null ? "null" : o.name;
 		if (v is string s) return "\"" + s + "\"";
 		if (v is System.Collections.IEnumerable e) return "[" + string.Join(", ", e.Cast<object>().Select(Describe)) + "]";
-		if (open && v != null && v.GetType().IsDefined(typeof(SerializableAttribute), false))
+		if (open && v != null && v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false))
 			return "{" + string.Join(", ", v.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Select(f => f.Name + " = " + Describe(f.GetValue(v), false))) + "}";
 		return v == null ? "null" : v.ToString();
 	}
