@@ -13,6 +13,15 @@ public static class Build
 		return go;
 	}
 
+	/// <summary>A solid box: a BoxCollider the size of the object's scale, at the position.</summary>
+	public static GameObject Box(string name, Vector3 position, Vector3 size)
+	{
+		var box = Obj(name, null, position);
+		box.transform.localScale = size;
+		box.AddComponent<BoxCollider>();
+		return box;
+	}
+
 	/// <summary>Sets a field a scene would set, public or private.</summary>
 	public static void Set(object target, string field, object value)
 	{

@@ -22,7 +22,7 @@ public static partial class Prefabs
 		// A bullet MeteorRain drops: it takes MeteorRain off the copy and reddens its material.
 		EngineHost.RegisterPrefab("MeteorBullet", () =>
 		{
-			var meteor = Solid("MeteorBullet", Vector3.one * 0.3f);
+			var meteor = Build.Box("MeteorBullet", Vector3.zero, Vector3.one * 0.3f);
 			meteor.AddComponent<Rigidbody>().useGravity = false;
 			meteor.AddComponent<MeshRenderer>();
 			meteor.AddComponent<BaseBullet>();
@@ -41,11 +41,11 @@ public static partial class Prefabs
 		// A puddle on the ground that slows the robots stepping in and goes after Lifetime frames.
 		EngineHost.RegisterPrefab("StickyPool", () =>
 		{
-			var pool = Solid("StickyPool", new Vector3(4, 0.2f, 4));
+			var pool = Build.Box("StickyPool", Vector3.zero, new Vector3(4, 0.2f, 4));
 			pool.AddComponent<StickyScript>().Lifetime = 600;
 			return pool;
 		});
-		EngineHost.RegisterPrefab("Shockwave", () => Solid("Shockwave", Vector3.zero).AddComponent<Shockwave>().gameObject);
+		EngineHost.RegisterPrefab("Shockwave", () => Build.Box("Shockwave", Vector3.zero, Vector3.zero).AddComponent<Shockwave>().gameObject);
 		// DefensiveSmoke's puff plays once; Smokes' trail plays until Smokes stops it.
 		EngineHost.RegisterPrefab("Smoke", () => Emitter("Smoke", true, true));
 		EngineHost.RegisterPrefab("Smoke2", () =>
@@ -74,15 +74,6 @@ public static partial class Prefabs
 		var go = Build.Obj(name);
 		go.AddComponent<ParticleSystem>().playOnAwake = play;
 		if (killed) go.AddComponent<ParticleKiller>();
-		return go;
-	}
-
-	/// <summary>A box collider of the size.</summary>
-	static GameObject Solid(string name, Vector3 size)
-	{
-		var go = Build.Obj(name);
-		go.transform.localScale = size;
-		go.AddComponent<BoxCollider>();
 		return go;
 	}
 }

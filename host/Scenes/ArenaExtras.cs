@@ -1,7 +1,6 @@
 // The arena's other parts, added to what BuildABot makes: the announcer's time and scrap lines, the music that follows
 // the mute option, the level's sound source, the pause menu, the turning overview camera, the opening (the players'
 // views grow, then the launch pads are armed), the hazards and props, and the debug tools.
-using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -11,10 +10,10 @@ public static partial class Scenes
 		var vo = GameObject.Find("VOManager");
 		var time = vo.AddComponent<TimeShouts>();
 		time.Source = vo.audio;
-		time.aClips = Enumerable.Repeat(Resources.Load<AudioClip>("VO"), 25).ToArray();
+		time.aClips = Clips(25);
 		var scrap = vo.AddComponent<ScrapShouts>();
 		scrap.Source = vo.audio;
-		scrap.aClips = time.aClips.Take(11).ToArray();
+		scrap.aClips = Clips(11);
 		var music = GameObject.Find("BGMusicObj");
 		music.AddComponent<BGMusicManager>();
 		Build.Obj("LevelSoundManager").AddComponent<AudioSource>().gameObject.AddComponent<LevelSoundManager>();
@@ -102,10 +101,7 @@ public static partial class Scenes
 		// A square slab whose top is the ground's, so robots walk onto it.
 		GameObject Flat(string name, Vector3 at, float size)
 		{
-			var slab = Build.Obj(name, null, at - Vector3.up * 0.05f);
-			slab.transform.localScale = new Vector3(size, 0.1f, size);
-			slab.AddComponent<BoxCollider>();
-			return slab;
+			return Build.Box(name, at - Vector3.up * 0.05f, new Vector3(size, 0.1f, size));
 		}
 	}
 }

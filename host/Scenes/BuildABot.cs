@@ -21,7 +21,9 @@ public static partial class Scenes
 
 		// The ground, on layer 10, carries the round timer and its texts, crowns, round camera, scoreboard
 		// background and music.
-		var timer = Solid("Terrain", 10, new Vector3(0, -0.5f, 0), new Vector3(80, 1, 80)).AddComponent<RoundTimer>();
+		var ground = Build.Box("Terrain", new Vector3(0, -0.5f, 0), new Vector3(80, 1, 80));
+		ground.layer = 10;
+		var timer = ground.AddComponent<RoundTimer>();
 		timer.RoundTime = Add<GUIText>("RoundTime").gameObject;
 		timer.RoundNumber = Add<GUIText>("RoundNumber").gameObject;
 		timer.RoundCam = Add<Camera>("RoundCam").gameObject;
@@ -30,7 +32,7 @@ public static partial class Scenes
 		timer.Score = Add<Scoreboard>("Scoreboard");
 		var rows = new object[] { timer.P1Obj, timer.P2Obj, timer.P3Obj, timer.P4Obj };
 		foreach (Vector3 wall in new[] { new Vector3(40, 0, 0), new Vector3(-40, 0, 0), new Vector3(0, 0, 40), new Vector3(0, 0, -40) })
-			Solid("Wall", LayerMask.NameToLayer("Wall"), wall + Vector3.up * 5, new Vector3(wall.z == 0 ? 1 : 80, 10, wall.x == 0 ? 1 : 80));
+			Build.Box("Wall", wall + Vector3.up * 5, new Vector3(wall.z == 0 ? 1 : 80, 10, wall.x == 0 ? 1 : 80)).layer = LayerMask.NameToLayer("Wall");
 
 		// The announcer: SoundManager plays its callouts through the shouts on the same object.
 		var vo = Build.Obj("VOManager");
@@ -84,20 +86,11 @@ public static partial class Scenes
 		{
 			return Build.Obj(name, parent, position).AddComponent<T>();
 		}
+	}
 
-		// A solid box on the layer: the robots stand on it or are stopped by it.
-		GameObject Solid(string name, int layer, Vector3 position, Vector3 size)
-		{
-			var box = Add<BoxCollider>(name, null, position).gameObject;
-			box.layer = layer;
-			box.transform.localScale = size;
-			return box;
-		}
-
-		// A list of blank voice clips.
-		AudioClip[] Clips(int count)
-		{
-			return Enumerable.Repeat(Resources.Load<AudioClip>("VO"), count).ToArray();
-		}
+	/// <summary>A list of blank voice clips.</summary>
+	static AudioClip[] Clips(int count)
+	{
+		return Enumerable.Repeat(Resources.Load<AudioClip>("VO"), count).ToArray();
 	}
 }

@@ -11,9 +11,7 @@ public static partial class Scenes
 		var debug = Build.Obj("DebugCollector");
 		debug.AddComponent<DebugScript>();
 		// The floor the robots on show stand on.
-		var floor = Build.Obj("Terrain", null, new Vector3(0, -0.5f, 0));
-		floor.transform.localScale = new Vector3(200, 1, 200);
-		floor.AddComponent<BoxCollider>();
+		Build.Box("Terrain", new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200));
 		// The upgrade lists: PopulateUpgradeLists gives each SpriteList the texts of what PowerUpCatagories offers, and
 		// the head list holds each body's part models per slot, from the parts catalogue (a leg's right one as Model2).
 		var lists = new UpgradeSpot.SpriteHolders();

@@ -185,7 +185,7 @@ namespace UnityEngine
 			ignoredLayers[a.gameObject.layer & 31, b.gameObject.layer & 31] || ignoredPairs.Contains(Key(a, b));
 		static bool Valid(Collider c) => !c.destroyed && c.enabled && c.awake && c.gameObject.activeInHierarchy;
 		static List<Collider> Colliders() =>
-			Runtime.objects.Where(g => !g.destroyed && !g.prefab && g.activeInHierarchy)
+			Runtime.ActiveSceneObjects()
 				.SelectMany(g => g.components.OfType<Collider>()).Where(Valid).ToList();
 
 		/// <summary>A collider in this step: its body and its box.</summary>
@@ -197,7 +197,7 @@ namespace UnityEngine
 			var all = Colliders().Select(c => new Entry { c = c, rb = c.attachedRigidbody, box = c.WorldBox() }).ToList();
 			// What a script moved into another since the last step touches it, even if the step pushes them apart.
 			var before = Pairs(all);
-			var bodies = Runtime.objects.Where(g => !g.destroyed && !g.prefab && g.activeInHierarchy)
+			var bodies = Runtime.ActiveSceneObjects()
 				.SelectMany(g => g.components.OfType<Rigidbody>()).Where(r => !r.destroyed && r.awake).ToList();
 			var byBody = all.Where(e => e.rb != null).GroupBy(e => e.rb).ToDictionary(g => g.Key, g => g.ToList());
 			foreach (Rigidbody rb in bodies)
@@ -336,7 +336,7 @@ namespace UnityEngine
 		/// whose colliders overlap its box, once a step.</summary>
 		static void Particles(float dt, List<Entry> all)
 		{
-			var systems = Runtime.objects.Where(g => !g.destroyed && !g.prefab && g.activeInHierarchy)
+			var systems = Runtime.ActiveSceneObjects()
 				.SelectMany(g => g.components.OfType<ParticleSystem>()).Where(p => p.awake).ToList();
 			foreach (ParticleSystem ps in systems)
 			{

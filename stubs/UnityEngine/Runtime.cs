@@ -22,6 +22,7 @@ namespace UnityEngine
 		internal static List<Component> deferred;
 
 		internal static IEnumerable<GameObject> SceneObjects() => objects.Where(g => !g.destroyed && !g.prefab).ToList();
+		internal static IEnumerable<GameObject> ActiveSceneObjects() => SceneObjects().Where(g => g.activeInHierarchy);
 
 		internal static void Reset()
 		{
@@ -212,7 +213,7 @@ namespace UnityEngine
 
 		/// <summary>The behaviours that are awake, enabled and on active scene objects (started or not yet).</summary>
 		static List<MonoBehaviour> Live(bool started) =>
-			objects.Where(g => !g.destroyed && !g.prefab).SelectMany(g => g.components)
+			SceneObjects().SelectMany(g => g.components)
 				.OfType<MonoBehaviour>().Where(m => m.enabledSent && m.started == started && !m.destroyed).ToList();
 
 		static void Call(string message)
