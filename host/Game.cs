@@ -85,7 +85,7 @@ public static class Game
 			sb.AppendLine("  " + c.GetType().Name);
 			foreach (var f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
 				sb.AppendLine("    " + f.Name + " = " + Describe(f.GetValue(c)));
-			foreach (var p in new[] { "text", "enabled", "position" })
+			foreach (var p in new[] { "text", "enabled", "position", "isPlaying" })
 			{
 				var prop = c.GetType().GetProperty(p);
 				if (prop != null && c.GetType().GetField(p) == null) sb.AppendLine("    " + p + " = " + Describe(prop.GetValue(c)));

@@ -88,6 +88,23 @@ public class ArenaExtrasTests
 	}
 
 	[Fact]
+	public void Announcer_CallsOutAKillAndQueuesOneMadeWhileItPlays()
+	{
+		// Player 1's sixth shot kills player 2 at frame 108; the callout is three clips.
+		Play.Match("15-61 Fire1", 109);
+		var vo = Play.Find("VOManager");
+		var sound = vo.GetComponent<SoundManager>();
+		Assert.True(sound.CurrentlyPlaying);
+		Assert.True(vo.audio.isPlaying);
+		sound.ScrapShoutout(2, 1);
+		Play.Until(215);
+		Assert.False(sound.CurrentlyPlaying);
+		// The queued kill plays after the gap between callouts.
+		Play.Until(265);
+		Assert.True(sound.CurrentlyPlaying);
+	}
+
+	[Fact]
 	public void Sound_LevelSourcePlaysTheRobotsSoundsAndMusicFollowsMute()
 	{
 		// Mute music, as the main menu's options leave it.

@@ -67,7 +67,7 @@ public class BaseBullet : MonoBehaviour
 
 	/// <summary>
 	/// As CollisionManager.DealDamage does for a melee hit: the damage (and ObnoxiousBullets'
-	/// AddedDamage) goes to the Owner's points on the victim, banked on the kill, and back to the
+	/// AddedDamage) goes to the Owner's points on the victim, banked and called out on the kill, and back to the
 	/// Owner's health with LifeSteal; then the bullet's powerups get AssignPoints.
 	/// </summary>
 	public void DealDamage(GameObject victim)
@@ -78,7 +78,10 @@ public class BaseBullet : MonoBehaviour
 		PointsAggregator points = Owner.GetComponent<PointsAggregator>();
 		points.AddAllPoints(Mathf.CeilToInt(damage), victim);
 		if(victim.GetComponent<HealthManager>().TakeDamage(damage))
+		{
+			GameObject.Find("VOManager").GetComponent<SoundManager>().ScrapShoutout(Owner.GetComponent<PlayerNumber>().PlayerNum, victim.GetComponent<PlayerNumber>().PlayerNum);
 			points.CashInPoints(victim);
+		}
 		if(GetComponent<LifeSteal>())
 		{
 			HealthManager health = Owner.GetComponent<HealthManager>();

@@ -91,7 +91,38 @@ public class ScrapShouts : MonoBehaviour {
         }
 	}
 
+    /// <summary>
+    /// Killer and Killed must be 1 to 4: the killer's name clip, a random line, then the scrapped
+    /// player's name clip.
+    /// </summary>
     public void Shout(int Killer, int Killed)
     {
+        SoundQueue[0] = aClips[Killer - 1];
+        switch (UnityEngine.Random.Range(0, 7))
+        {
+            case 0:
+                SoundQueue[1] = JustScrapped;
+                break;
+            case 1:
+                SoundQueue[1] = Destroyed;
+                break;
+            case 2:
+                SoundQueue[1] = BlewUp;
+                break;
+            case 3:
+                SoundQueue[1] = BlewOffTheir;
+                break;
+            case 4:
+                SoundQueue[1] = MinceMetal;
+                break;
+            case 5:
+                SoundQueue[1] = SpareParts;
+                break;
+            case 6:
+                SoundQueue[1] = DayRuined;
+                break;
+        }
+        SoundQueue[2] = aClips[Killed - 1];
+        Playing = true;
     }
 }

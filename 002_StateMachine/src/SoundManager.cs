@@ -115,9 +115,24 @@ public class SoundManager : MonoBehaviour {
         }
 	}
 
+    //called when a player scraps another
     public void ScrapShoutout(int Killer, int Killed)
     {
-        TimeSinceLast = 0;
+        if (CanPlay)
+        {
+            CurrentlyPlaying = true;
+            CanPlay = false;
+            this.GetComponent<ScrapShouts>().Shout(Killer, Killed);
+            TimeSinceLast = 0;
+        }
+        else
+        {
+            DataStoredCalls S = new DataStoredCalls();
+            S.CalloutName = "ScrapShoutout";
+            S.Killer = Killer;
+            S.Killed = Killed;
+            Queue.Add(S);
+        }
     }
 
     //called when a certain amount of time passes in the level
