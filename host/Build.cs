@@ -22,6 +22,17 @@ public static class Build
 		return box;
 	}
 
+	/// <summary>An AudioSource on the object with a blank clip of that name; music loops and plays from the load, as a
+	/// scene's Play On Awake has it.</summary>
+	public static AudioSource Audio(GameObject go, string clip, bool music = false)
+	{
+		var source = go.AddComponent<AudioSource>();
+		source.clip = Resources.Load<AudioClip>(clip);
+		source.loop = music;
+		if (music) source.Play();
+		return source;
+	}
+
 	/// <summary>Sets a field a scene would set, public or private.</summary>
 	public static void Set(object target, string field, object value)
 	{

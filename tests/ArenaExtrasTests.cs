@@ -107,14 +107,38 @@ public class ArenaExtrasTests
 	[Fact]
 	public void Sound_LevelSourcePlaysTheRobotsSoundsAndMusicFollowsMute()
 	{
-		// Mute music, as the main menu's options leave it.
-		Play.StartMatch("20 Fire1");
+		// Mute music, as the main menu's options leave it; the pause menu, listening from frame 51, holds the music's
+		// volume, paused or not.
+		Play.StartMatch("20 Fire1\n60 Escape");
 		OptionToggles.MuteMusicActivated = true;
 		Play.Until(20);
 		var level = Play.Find("LevelSoundManager").audio;
 		Assert.Same(level, Play.Find("Player2").GetComponent<SoundFXManager>().Source);
 		Assert.True(level.isPlaying);
-		Assert.Equal(0f, Play.Find("BGMusicObj").audio.volume);
+		var music = Play.Find("BGMusicObj").audio;
+		Assert.Equal(0f, music.volume);
+		Play.Until(55);
+		Assert.Equal(0f, music.volume);
+		Play.Until(62);
+		Assert.True(PauseManager.GamePaused);
+		Assert.Equal(0f, music.volume);
+	}
+
+	[Fact]
+	public void Music_PlaysFromTheMenuOnAndTheBreakHasItsOwn()
+	{
+		// F cuts the round to its last second, then the break to its last second.
+		Play.StartMatch("10 F\n70 F");
+		Play.Until(-Play.Arena);
+		Assert.True(Play.Find("Music").audio.isPlaying);
+		Play.Until(5);
+		var music = Play.Find("BGMusicObj").audio;
+		var timer = Play.Find("Terrain").GetComponent<RoundTimer>();
+		Assert.Equal((timer.InGameMusic, true), (music.clip, music.isPlaying));
+		Play.Until(64);
+		Assert.Equal((timer.BetweenRoundMusic, true), (music.clip, music.isPlaying));
+		Play.Until(129);
+		Assert.Equal((timer.InGameMusic, true), (music.clip, music.isPlaying));
 	}
 
 	[Fact]

@@ -245,9 +245,9 @@ public class PauseManager : MonoBehaviour
 				SetUpFirstMenu();
 			}
 		
-			// Runs every frame while unpaused. It pins the music at 0.2 and overrides any volume
-			// set elsewhere on this source.
-			BackgroundMusicSource.volume = .2f;
+			// Runs every frame while unpaused. It pins the music at 0.2, or 0 while music is muted,
+			// and overrides any volume set elsewhere on this source.
+			BackgroundMusicSource.volume = OptionToggles.MuteMusicActivated ? 0 : .2f;
 		}
 		//second, transitions to the pause screen.
 		else if (GamePaused == true)
@@ -269,7 +269,7 @@ public class PauseManager : MonoBehaviour
 				NavigatePauseMenu(4);
 			}
 			
-			BackgroundMusicSource.volume = .1f;
+			BackgroundMusicSource.volume = OptionToggles.MuteMusicActivated ? 0 : .1f;
 		}
 	}
 
@@ -990,8 +990,7 @@ public class PauseManager : MonoBehaviour
 
 	void ToggleMuteMusic()
 	{
-		// Only the flag and checkmark change here. This class never reads MuteMusicActivated to
-		// change the music volume.
+		// Only the flag and checkmark change here; Update's volume pin reads the flag.
 		OptionToggles.MuteMusicActivated = !OptionToggles.MuteMusicActivated;
 		
 		if (OptionToggles.MuteMusicActivated)

@@ -28,7 +28,9 @@ public static partial class Scenes
 		timer.RoundNumber = Add<GUIText>("RoundNumber").gameObject;
 		timer.RoundCam = Add<Camera>("RoundCam").gameObject;
 		timer.ScoreBG = Build.Obj("ScoreBG");
-		timer.BGMusicObj = Add<AudioSource>("BGMusicObj").gameObject;
+		timer.InGameMusic = Resources.Load<AudioClip>("InGameMusic");
+		timer.BetweenRoundMusic = Resources.Load<AudioClip>("BetweenRoundMusic");
+		timer.BGMusicObj = Build.Audio(Build.Obj("BGMusicObj"), "InGameMusic", true).gameObject;
 		timer.Score = Add<Scoreboard>("Scoreboard");
 		var rows = new object[] { timer.P1Obj, timer.P2Obj, timer.P3Obj, timer.P4Obj };
 		foreach (Vector3 wall in new[] { new Vector3(40, 0, 0), new Vector3(-40, 0, 0), new Vector3(0, 0, 40), new Vector3(0, 0, -40) })
@@ -53,7 +55,7 @@ public static partial class Scenes
 		Add<FinalScriptApplication>("FinalScriptApplication");
 		Add<PlayerCameraSet>("PlayerCameraSet");
 		Add<PersistentScript>("EndOfGameObject");
-		Add<AudioSource>("ExplosionManager").gameObject.AddComponent<ExplosionSFXManager>();
+		Build.Audio(Build.Obj("ExplosionManager"), "Explosion").gameObject.AddComponent<ExplosionSFXManager>();
 		Add<AudioSource>("SoundEffectObj");
 		var holder = Add<RespawnPoints>("RespawnHolder").gameObject;
 		var split = Add<BABSplitScreen>("BABSplitScreen");

@@ -31,7 +31,7 @@ public static partial class Scenes
 		menu.Dial1.AddComponent<MenuDials>().WhatDial = "Top";
 		menu.Dial2.AddComponent<MenuDials>().WhatDial = "Bottom";
 		var music = Build.Obj("Music");
-		music.AddComponent<AudioSource>();
+		Build.Audio(music, "MenuMusic", true);
 		music.AddComponent<BGMusicManager>();
 		Build.Obj("AutoPlayGameObject").AddComponent<PersistentScriptForAutoPlay>();
 	}

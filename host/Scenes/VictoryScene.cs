@@ -12,7 +12,7 @@ public static partial class Scenes
 		go.AddComponent<CleanLoopCams>();
 		victory.PodiumMovementAmount = 10;
 		victory.BetweenStepsTime = 30;
-		victory.ExplosionSound = go.AddComponent<AudioSource>();
+		victory.ExplosionSound = Build.Audio(go, "Explosion");
 		var holder = Build.Obj("RespawnHolder");
 		holder.AddComponent<RespawnPoints>();
 		for (int i = 1; i <= 4; i++)

@@ -127,9 +127,11 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1;
+		/// <summary>Set by a scene: the clip plays on until another is played.</summary>
+		public bool loop;
 		double playingUntil;
 		public bool isPlaying => Runtime.realtime < playingUntil;
-		public void Play() => playingUntil = clip == null ? 0 : Runtime.realtime + clip.length;
+		public void Play() => playingUntil = clip == null ? 0 : loop ? double.MaxValue : Runtime.realtime + clip.length;
 		public void PlayOneShot(AudioClip clip)
 		{
 			if (clip != null) playingUntil = System.Math.Max(playingUntil, Runtime.realtime + clip.length);
