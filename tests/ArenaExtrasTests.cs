@@ -24,8 +24,8 @@ public class ArenaExtrasTests
 	[Fact]
 	public void Hud_ShowsHealthHeatPlacesAndThePlusOne()
 	{
-		// Player 1 aims a little down at player 2 and fires until it dies (the sixth hit, at frame 106).
-		Play.Match("5-7 Joystick Y1=0.05\n15-110 Fire1", 89);
+		// Player 1 fires at player 2 until it dies (the sixth hit).
+		Play.Match("15-110 Fire1", 89);
 		var p1 = Play.Find("Player1").GetComponent<Player1HUD>();
 		var p2 = Play.Find("Player2").GetComponent<Player2HUD>();
 		Assert.Equal(new[] { 2, 0, 1 }, new[] { p1.ActivePlayers, p1.Section, p2.Section });
@@ -182,11 +182,9 @@ public class ArenaExtrasTests
 	[Fact]
 	public void DebugReport_CountsTheShotsAndKills()
 	{
-		// Player 1 aims at player 2 and fires six shots, the sixth kills (at frame 154); the round is cut short; then the frame-time
-		// counter is shown and its menu button pressed. The collector is switched on as the set-up loads, before its Start.
-		Play.StartMatch("5-7 Joystick Y1=0.05\n55 Fire1\n65 Fire1\n75 Fire1\n85 Fire1\n95 Fire1\n105 Fire1\n160 F\n215 FPS\n220 Menu");
-		Play.Until(Play.SetUp - Play.Arena);
-		Play.Find("DebugCollector").GetComponent<DebugScript>().CollectDebugInfo = true;
+		// Player 1 fires six shots at player 2, the sixth kills; the round is cut short; then the frame-time
+		// counter is shown and its menu button pressed.
+		Play.StartMatch("55 Fire1\n65 Fire1\n75 Fire1\n85 Fire1\n95 Fire1\n105 Fire1\n160 F\n215 FPS\n220 Menu");
 		Play.Until(215);
 		var fps = Play.Find("FPSCounter").GetComponent<FPSCounter>();
 		Assert.True((bool)typeof(FPSCounter).GetField("Show", Hidden).GetValue(fps));

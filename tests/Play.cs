@@ -1,6 +1,7 @@
 // Runs the game as the start does: the host's own scenes and prefabs, driven by an input script.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text;
 using UnityEngine;
@@ -25,9 +26,17 @@ static class Play
 	/// <summary>Starts the scene, runs the frames with the input script, and returns what the run printed.</summary>
 	public static List<string> Run(string scene, string input, int frames, int seed = 1)
 	{
-		Game.Start(scene, seed);
+		Start(scene, seed);
 		Game.Run(frames, InputScript.Parse(input));
 		return Game.Lines.ToList();
+	}
+
+	/// <summary>Game.Start, with a data folder of the run's own: the match report (DebugScript) is named by the
+	/// second it starts in, and runs here start many in a second.</summary>
+	static void Start(string scene, int seed)
+	{
+		Game.Start(scene, seed);
+		EngineHost.DataPath = Directory.CreateTempSubdirectory("BuildABot").FullName;
 	}
 
 	/// <summary>The live scene object of that name.</summary>
@@ -88,7 +97,7 @@ static class Play
 	/// (frames counted from its load); Until then counts from the set-up's load.</summary>
 	public static void StartSetUp(string setUp, string menu = "", int seed = 1)
 	{
-		Game.Start("MainMenu", seed);
+		Start("MainMenu", seed);
 		script = InputScript.Parse(menu + "\n" + ToSetUp(setUp));
 		origin = SetUp;
 	}

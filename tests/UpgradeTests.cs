@@ -6,16 +6,13 @@ using Xunit;
 
 public class UpgradeTests
 {
-	// Player 1, facing player 2 20 ahead, levels his aim.
-	const string Aim = "41 Joystick Y1=0.05\n";
-
 	static int Count(string name) => EngineHost.SceneObjects().Count(o => o.name == name);
 
 	[Fact]
 	public void BulletUpgradesChangeWhatTheShotsDo()
 	{
 		// Triple Shot, Launch, Fire and Invert Controls; two shots at player 2.
-		Play.Match(Aim + "61-71 Fire1", 120, "Head=4 Arm=3 Gun=1 Chest=3");
+		Play.Match("61-71 Fire1", 120, "Head=4 Arm=3 Gun=1 Chest=3");
 		var shot = Play.Find("Player1BulletBase").GetComponents<Component>().Select(c => c.GetType().Name);
 		Assert.Subset(shot.ToHashSet(), new[] { "TripleShot", "LaunchInAirBullets", "FireDmg", "InverseControlls" }.ToHashSet());
 		// The first shot's two copies fly on either side of player 2, who is launched, burning and looks the other way.
@@ -30,10 +27,20 @@ public class UpgradeTests
 	}
 
 	[Fact]
+	public void ABouncyShotHurtsTheRobotItHitsAndComesBackOffIt()
+	{
+		// Player 2 stands 20 ahead of player 1.
+		Play.Match("61 Fire1", 130, "Arm=1");
+		var shot = Play.Find("Player1FiredBullet1");
+		Assert.True(shot.rigidbody.velocity.x < 0 && shot.transform.position.x < 8);
+		Assert.Equal(80f, Play.Find("Player2").GetComponent<HealthManager>().Health);
+	}
+
+	[Fact]
 	public void RobotUpgradesAndAbilitiesChangeTheRobot()
 	{
 		// Area Blast on B, the Machine Gun and Double Jump; player 2 is a God King.
-		Play.Match(Aim + "61 B1\n63-81 Fire1\n126 A1\n136 A1", 62, "Back=3 Gun=4 Legs=1", "Head=3");
+		Play.Match("61 B1\n63-81 Fire1\n126 A1\n136 A1", 62, "Back=3 Gun=4 Legs=1", "Head=3");
 		Assert.Equal(16, Count("Player1BulletBase(Clone)"));
 		var robot = Play.Find("Player1");
 		var gun = robot.GetComponent<WeaponManager>().BulletData;
@@ -52,7 +59,7 @@ public class UpgradeTests
 	public void BlackHolesHurtAndAreRecycledAtThreeAPlayer()
 	{
 		// One shot leaves a black hole on player 2, whose particles hurt him beyond the shot's 20; five more follow.
-		Play.Match(Aim + "61 Fire1\n131-171 Fire1", 125, "Head=1");
+		Play.Match("61 Fire1\n131-171 Fire1", 125, "Head=1");
 		Assert.True(Play.Find("Player2").GetComponent<HealthManager>().Health < 70);
 		Play.Until(310);
 		Assert.Equal(3, Count("Player1BlackHole"));
@@ -63,7 +70,7 @@ public class UpgradeTests
 	public void AbilitiesWaitForTheirCooldown()
 	{
 		// Area Blast (7 s) and the Thunderdome, player 2's first back part (15 s), each used twice 0.8 s apart.
-		Play.Match(Aim + "61 B1\n61 B2\n101 B1\n101 B2", 105, "Back=3");
+		Play.Match("61 B1\n61 B2\n101 B1\n101 B2", 105, "Back=3");
 		Assert.Equal(16, Count("Player1BulletBase(Clone)"));
 		Assert.Equal(1, Count("ThunderDome(Clone)"));
 		Assert.Equal(0.9f, Play.Find("Player1").GetComponent<WeaponManager>().CurAbilityTime, 1);
@@ -74,7 +81,7 @@ public class UpgradeTests
 	{
 		// Shots at player 2, who dodges one in five: a dodge gives back the shot's damage and a second's cover. Five shots
 		// hit before he dies; with seed 3 he dodges the fifth.
-		Play.Match(Aim + "61-160 Fire1", 60, "", "Legs=3", seed: 3);
+		Play.Match("61-160 Fire1", 60, "", "Legs=3", seed: 3);
 		var health = Play.Find("Player2").GetComponent<HealthManager>();
 		int dodges = 0;
 		for (int f = 61; f <= 160; f++)

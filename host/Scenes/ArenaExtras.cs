@@ -50,7 +50,7 @@ public static partial class Scenes
 		// that steps on it up and towards the middle.
 		var opening = Build.Obj("Opening").AddComponent<CameraIncreaseCall>();
 		opening.ShortIntro = true;
-		opening.Focuser = Build.Obj("Focuser", null, Vector3.up);
+		opening.Focuser = Build.Obj("Focuser", null, Vector3.up * 0.5f);
 		Vector3[] pads = { new Vector3(-16, 0, 0), new Vector3(16, 0, 0), new Vector3(0, 0, -16), new Vector3(0, 0, 16) };
 		for (int p = 1; p <= 4; p++)
 		{

@@ -8,8 +8,9 @@ public static partial class Scenes
 {
 	static partial void CharacterSetup()
 	{
+		// The report of each match (DebugScript) is on, under Application.dataPath/DEBUGINFO.
 		var debug = Build.Obj("DebugCollector");
-		debug.AddComponent<DebugScript>();
+		debug.AddComponent<DebugScript>().CollectDebugInfo = true;
 		// The floor the robots on show stand on.
 		Build.Box("Terrain", new Vector3(0, -0.5f, 0), new Vector3(200, 1, 200));
 		// The upgrade lists: PopulateUpgradeLists gives each SpriteList the texts of what PowerUpCatagories offers, and

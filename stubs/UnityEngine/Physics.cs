@@ -28,7 +28,11 @@ namespace UnityEngine
 		public void AddForce(Vector3 force) => velocity += force * Time.deltaTime;
 	}
 
-	public class PhysicMaterial : Object { }
+	public class PhysicMaterial : Object
+	{
+		/// <summary>The part of its speed into a contact that a body with this material keeps, turned back.</summary>
+		public float bounciness;
+	}
 
 	public class Collider : Component
 	{
@@ -216,7 +220,8 @@ namespace UnityEngine
 		}
 
 		/// <summary>Moves a body by velocity * dt in sub-steps no longer than half its smallest collider, each axis in
-		/// turn (y first); a solid collider it enters pushes it back out and stops it along that axis.</summary>
+		/// turn (y first); a solid collider it enters pushes it back out and stops it along that axis, or turns its speed
+		/// back there by its material's bounciness.</summary>
 		static void Move(Rigidbody rb, List<Entry> own, List<Entry> all, float dt)
 		{
 			Transform tr = rb.transform;
@@ -245,7 +250,7 @@ namespace UnityEngine
 							int axis = k;
 							if (depth > Math.Abs(step[k]) + 1e-4f) (axis, s, depth) = A.LeastPenetration(B); // it was inside already
 							p[axis] += s * depth;
-							if (rb.velocity[axis] * s < 0) { Vector3 v = rb.velocity; v[axis] = 0; rb.velocity = v; }
+							if (rb.velocity[axis] * s < 0) { Vector3 v = rb.velocity; v[axis] *= -(a.c.material?.bounciness ?? 0); rb.velocity = v; }
 							if (step[axis] * s < 0) step[axis] = 0;
 						}
 				}
