@@ -67,8 +67,8 @@ public class BaseBullet : MonoBehaviour
 
 	/// <summary>
 	/// As CollisionManager.DealDamage does for a melee hit: the damage (and ObnoxiousBullets'
-	/// AddedDamage) goes to the Owner's points on the victim, banked and called out on the kill, and back to the
-	/// Owner's health with LifeSteal; then the bullet's powerups get AssignPoints.
+	/// AddedDamage) goes to the Owner's points on the victim, banked and called out on the kill, and
+	/// back to the Owner's health with LifeSteal; then the bullet's powerups get AssignPoints.
 	/// </summary>
 	public void DealDamage(GameObject victim)
 	{

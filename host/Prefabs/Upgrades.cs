@@ -6,7 +6,8 @@ public static partial class Prefabs
 {
 	static partial void RegisterUpgrades()
 	{
-		// Loaded without naming their type: the bouncy bullets' material, which bounces fully, and the dashes' sound (blank).
+		// Loaded without naming their type: the bouncy bullets' material, which bounces fully, and the dashes' sound
+		// (blank).
 		EngineHost.RegisterAsset("Bouncy", () => new PhysicMaterial { name = "Bouncy", bounciness = 1 });
 		EngineHost.RegisterAsset("DashSound", () => new AudioClip { name = "DashSound" });
 		// Explosion particles, on layer 29, hurt the robots they touch and credit PlayerWhoFired (CollisionManager):

@@ -28,9 +28,9 @@ public static partial class Scenes
 		timer.RoundNumber = Add<GUIText>("RoundNumber").gameObject;
 		timer.RoundCam = Add<Camera>("RoundCam").gameObject;
 		timer.ScoreBG = Build.Obj("ScoreBG");
-		timer.InGameMusic = Resources.Load<AudioClip>("InGameMusic");
-		timer.BetweenRoundMusic = Resources.Load<AudioClip>("BetweenRoundMusic");
 		timer.BGMusicObj = Build.Audio(Build.Obj("BGMusicObj"), "InGameMusic", true).gameObject;
+		timer.InGameMusic = timer.BGMusicObj.audio.clip;
+		timer.BetweenRoundMusic = Resources.Load<AudioClip>("BetweenRoundMusic");
 		timer.Score = Add<Scoreboard>("Scoreboard");
 		var rows = new object[] { timer.P1Obj, timer.P2Obj, timer.P3Obj, timer.P4Obj };
 		foreach (Vector3 wall in new[] { new Vector3(40, 0, 0), new Vector3(-40, 0, 0), new Vector3(0, 0, 40), new Vector3(0, 0, -40) })
