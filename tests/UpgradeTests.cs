@@ -56,10 +56,11 @@ public class UpgradeTests
 	}
 
 	[Fact]
-	public void BlackHolesHurtAndAreRecycledAtThreeAPlayer()
+	public void GiantShotsHitWiderAndBlackHolesHurtAndAreRecycledAtThreeAPlayer()
 	{
-		// One shot leaves a black hole on player 2, whose particles hurt him beyond the shot's 20; five more follow.
-		Play.Match("61 Fire1\n131-171 Fire1", 125, "Head=1");
+		// Giant shots, fired 2.4 degrees wide of player 2, where a plain shot misses. The first leaves a black hole on
+		// him, whose particles hurt him beyond the shot's 20; five more follow.
+		Play.Match("60 Joystick X1=0.08\n61 Fire1\n131-171 Fire1", 125, "Head=1 Arm=2");
 		Assert.True(Play.Find("Player2").GetComponent<HealthManager>().Health < 70);
 		Play.Until(310);
 		Assert.Equal(3, Count("Player1BlackHole"));

@@ -13,9 +13,9 @@ public static partial class Prefabs
 			{
 				var shot = Build.Obj(bullet);
 				shot.tag = tag;
-				shot.transform.localScale = Vector3.one * 0.3f;
 				shot.AddComponent<Rigidbody>().useGravity = false;
-				shot.AddComponent<BoxCollider>();
+				// Scale 1, as the upgrades that scale it (GiantBullet, InflationBullets) take it; the box gives its size.
+				shot.AddComponent<BoxCollider>().size = Vector3.one * 0.3f;
 				shot.AddComponent<MeshRenderer>();
 				shot.AddComponent<BaseBullet>();
 				return shot;

@@ -326,6 +326,9 @@ namespace UnityEngine
 			Rigidbody mine = self.attachedRigidbody, theirs = other.attachedRigidbody;
 			Box A = self.WorldBox(), B = other.WorldBox();
 			var (axis, sign, _) = A.LeastPenetration(B);
+			// A body flush on another's top (or under its bottom) touches it from above (below), at its edge too.
+			if (Math.Abs(A.min.y - B.max.y) <= Touch) (axis, sign) = (1, 1);
+			else if (Math.Abs(A.max.y - B.min.y) <= Touch) (axis, sign) = (1, -1);
 			Vector3 normal = Vector3.zero; normal[axis] = sign;
 			Vector3 point = (Max(A.min, B.min) + Min(A.max, B.max)) / 2;
 			return new Collision
