@@ -92,7 +92,7 @@ namespace UnityEngine
 		public float x, y, z, w;
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 
-		internal static Quaternion identity => new Quaternion(0, 0, 0, 1);
+		public static Quaternion identity => new Quaternion(0, 0, 0, 1);
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
 			a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
@@ -130,7 +130,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Rotates z degrees around z, then x around x, then y around y.</summary>
-		internal static Quaternion Euler(float x, float y, float z) =>
+		public static Quaternion Euler(float x, float y, float z) =>
 			AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
 		internal static Quaternion Euler(Vector3 e) => Euler(e.x, e.y, e.z);
 
