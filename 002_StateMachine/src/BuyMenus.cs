@@ -168,6 +168,7 @@ public class BuyMenus : MonoBehaviour
 		MeteorStrike = Resources.Load<Sprite>("Sprites/Icons/MeteorStrike");
 		PiercingBullet = Resources.Load<Sprite>("Sprites/Icons/PiercingBullet");
 		Shotgun = Resources.Load<Sprite>("Sprites/Icons/Shotgun");
+		WallJump = Resources.Load<Sprite>("Sprites/Icons/WallJump");
 
 
 
@@ -207,11 +208,14 @@ public class BuyMenus : MonoBehaviour
 	/// </summary>
 	void Update ()
 	{
-		// A later wall stage takes priority. While the middle or outer flag is set, the inner flag
-		// is cleared and the wall timer restarts every frame.
+		// A later wall stage takes priority. When the middle or outer flag is set, the inner flag
+		// is cleared and the wall timer restarts once, as the inner stage hands over.
 		if (lowerMiddleWalls || lowerOuterWalls)
 		{
-			lowerWallTime = 0.0f;
+			if (lowerInnerWalls)
+			{
+				lowerWallTime = 0.0f;
+			}
 			lowerInnerWalls = false;
 
 			if (lowerMiddleWalls)
@@ -280,6 +284,7 @@ public class BuyMenus : MonoBehaviour
 					p1Menu = null;
 					p2Menu = null;
 					p3Menu = null;
+					p4Menu = null;
 				}
 			}
 
@@ -504,7 +509,8 @@ public class BuyMenus : MonoBehaviour
 	/// <summary>
 	/// Draws the round timer and round number, ends a round when time runs out, and runs the whole
 	/// buy phase: repositioning, menus, icons, countdown, and the upgrade grants at the end. OnGUI
-	/// can run more than once per frame, once per GUI event, and each call subtracts deltaTime.
+	/// can run more than once per frame, once per GUI event, so the round timer falls only on the
+	/// repaint.
 	/// </summary>
 	void OnGUI ()
 	{
@@ -522,7 +528,7 @@ public class BuyMenus : MonoBehaviour
 
 		else
 		{
-			if (roundTimer > 0)
+			if (roundTimer > 0 && Event.current.type == EventType.Repaint)
 			{
 				roundTimer -= deltaTime;
 			}
@@ -894,7 +900,7 @@ public class BuyMenus : MonoBehaviour
 						{
 							AddPowerUpsToPlayer (i + 1, playerPowerUpStrings[i, j]);
 						}
-						else if (playerPowerUpBools[i, j] == false && j == 3 && i < ActivePlayers2)
+						else if (playerPowerUpBools[i, j] == false && j == 3 && i < ActivePlayers2 && !playerPowerUpBools[i, 0] && !playerPowerUpBools[i, 1] && !playerPowerUpBools[i, 2])
 						{
 							// The int overload of Random.Range excludes the maximum, so this picks
 							// slot 0, 1 or 2.
@@ -918,8 +924,8 @@ public class BuyMenus : MonoBehaviour
 	}
 
 	/// <summary>
-	/// For each slot i, each player's i-th unlocked id is mapped to a display name and description
-	/// and appended to playerPowerUpNames[i]. Every player's upgrade list must hold at least four
+	/// For each slot i, the last buy phase's names are cleared, then each player's i-th unlocked id
+	/// is mapped to a display name and description and appended to playerPowerUpNames[i]. Every player's upgrade list must hold at least four
 	/// entries. Ids with no case, such as None, add nothing to that slot.
 	/// </summary>
 	void AssignPowerups()
@@ -936,6 +942,8 @@ public class BuyMenus : MonoBehaviour
 			lol2.Add(UpgradesEnums.UpgradeIds.None);
 			lol3.Add(UpgradesEnums.UpgradeIds.None);
 			lol4.Add(UpgradesEnums.UpgradeIds.None);
+			playerPowerUpNames[i].Clear();
+			playerPowerUpDescriptions[i].Clear();
 		}
 		lol = GameObject.Find ("Player1").GetComponent<ProgressTracker> ().GetUpgrades();
 		lol2 = GameObject.Find("Player2").GetComponent<ProgressTracker>().GetUpgrades();

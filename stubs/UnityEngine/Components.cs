@@ -176,4 +176,13 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static string TextField(Rect position, string text, int maxLength) => text;
 	}
+
+	public enum EventType { Repaint }
+
+	/// <summary>The GUI event OnGUI handles: the stand-in calls OnGUI once a frame, as the repaint.</summary>
+	public class Event
+	{
+		public static Event current { get; } = new Event();
+		public EventType type => EventType.Repaint;
+	}
 }
