@@ -214,10 +214,10 @@ public class ProgressTracker : MonoBehaviour {
 				if (UnlockedPowerUps.IndexOf(AllUpgrades[rarity][index]) >= 0 || ActivePowerUps.IndexOf(AllUpgrades[rarity][index]) >= 0)
 				{
 					// AllUpgrades.Count is 4, so after four failed draws the tier shifts up by
-					// one, or from tier 3 down to 2, and the retry count restarts; the loop only
-					// ends on a fresh upgrade, so if all 32 entries are offered or owned it never
-					// exits.
-					if (t > AllUpgrades.Count - 1)
+					// one, or from tier 3 down to 2, and the retry count restarts while the tier
+					// still holds a fresh upgrade; once every entry is offered or owned the six
+					// draws run out.
+					if (t > AllUpgrades.Count - 1 && AllUpgrades[rarity].Exists(u => UnlockedPowerUps.IndexOf(u) < 0 && ActivePowerUps.IndexOf(u) < 0))
 					{
 						t = 0;
 						if (rarity < 3)
@@ -230,8 +230,7 @@ public class ProgressTracker : MonoBehaviour {
 					break;
 			}
 
-			// Adds the last drawn id even when every draw was a duplicate, but only reached after
-			// the loop breaks on a fresh one.
+			// Adds the last drawn id, a duplicate when every draw was one.
 			UnlockedPowerUps.Add(AllUpgrades[rarity][index]);
 		}
 

@@ -215,9 +215,9 @@ public class SplitscreenManager : MonoBehaviour {
     */
     void UpdateActivePlayers()
     {
-        // The joystick count is clamped to 2 to 4: with no controllers it still shows two views,
-        // and extra pads beyond four are ignored.
-        UpdatedPlayers = Input.GetJoystickNames().Length;
+        // The joystick count (an unplugged pad leaves an empty name, not counted) is clamped to 2
+        // to 4: with no controllers it still shows two views, and extra pads beyond four are ignored.
+        UpdatedPlayers = System.Array.FindAll(Input.GetJoystickNames(), name => name != "").Length;
         if (UpdatedPlayers < 2)
         {
             UpdatedPlayers = 2;
@@ -294,8 +294,7 @@ public class SplitscreenManager : MonoBehaviour {
     }
 
     /// <summary>
-    /// Only changes of one step or from four down to two are handled; any other jump leaves
-    /// positions and cameras as they are.
+    /// Handles changes of one step, and from two to four or back.
     /// </summary>
     void UpdatePlayerPos()
     {
@@ -319,6 +318,13 @@ public class SplitscreenManager : MonoBehaviour {
         {
             Players[Player3Index].transform.position = new Vector3(0, 0, 0);
             Cameras[Player3Index].camera.enabled = false;
+        }
+        else if (ActivePlayers == 4 && LastNumberOfPlayers == 2)
+        {
+            Players[Player3Index].transform.position = StartingPositions[Player3Index];
+            Cameras[Player3Index].camera.enabled = true;
+            Players[Player4Index].transform.position = StartingPositions[Player4Index];
+            Cameras[Player4Index].camera.enabled = true;
         }
         else if (ActivePlayers == 2 && LastNumberOfPlayers == 4)
         {
@@ -387,7 +393,7 @@ public class SplitscreenManager : MonoBehaviour {
     /// </summary>
     void InitializePlayerSpots()
     {
-        UpdatedPlayers = Input.GetJoystickNames().Length;
+        UpdatedPlayers = System.Array.FindAll(Input.GetJoystickNames(), name => name != "").Length;
         if (UpdatedPlayers < 2)
         {
             UpdatedPlayers = 2;

@@ -491,11 +491,12 @@ public class VictoryMenu : MonoBehaviour
 	void BackToMenu()
 	{
 		// Back to normal
-		// To mass-apply
+		// To mass-apply: texts 1-4, 5-8 and 9-12 each run players 1 to 4, and absent players'
+		// texts, hidden by HideP1-4, stay hidden
+		bool[] playing = { P1Playing, P2Playing, P3Playing, P4Playing };
 		for(int i = 0; i < GTextArray.Length; i++)
 		{
-			// This also re-enables texts of absent players that HideP1-4 had disabled.
-			GTextArray[i].enabled = true;
+			GTextArray[i].enabled = playing[i % 4];
 		}
 		P1.GetComponent<SpriteRenderer>().enabled = true;
 		P2.GetComponent<SpriteRenderer>().enabled = true;
