@@ -96,4 +96,27 @@ public class UpgradeTests
 		}
 		Assert.True(dodges > 0);
 	}
+
+	[Fact]
+	public void TrailPiecesAreWorthFivePoints()
+	{
+		// Bullet Trail: 30 frames into its flight the shot leaves a piece behind.
+		Play.Match("61 Fire1", 100, "Head=5");
+		Assert.Equal(5, Play.Find("Player1FiredBullet1(Clone)").GetComponent<BulletTrail>().PointValue);
+	}
+
+	[Fact]
+	public void StickyPuddlesAreMadeAgainAfterGoingBackToTheSetUp()
+	{
+		// Sticky shots, turning between them, leave the most puddles, ten; then Build A Bot from the pause menu and a
+		// second match with them, where a shot at the ground leaves a puddle.
+		string ground = "50 Joystick Y1=0.3\n";
+		string arena = ground + string.Concat(Enumerable.Range(0, 10).Select(k => $"{61 + 10 * k}-{64 + 10 * k} Joystick X1=0.3\n{66 + 10 * k} Fire1\n"));
+		arena += "190 Escape\n192 Vertical1=-1\n194 Vertical1=-1\n196 Vertical1=-1\n198 A1\n200 Up\n202 A1\n";
+		Play.Match(arena + Play.Shift(Play.Join(ground + "61 Fire1", "Arm=7"), 202), 189, "Arm=7");
+		Assert.Equal(10, Count("Player1StickyPool"));
+		// The second arena loads 63 frames after the set-up.
+		Play.Until(202 + 63 + 100);
+		Assert.Equal(1, Count("Player1StickyPool"));
+	}
 }

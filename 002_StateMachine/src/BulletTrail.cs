@@ -25,7 +25,9 @@ public class BulletTrail : MonoBehaviour{
         Bullet = gameObject.GetComponent<BaseBullet>();
         TimeToSpawn = 30;
         SpawnTimer = 0;
-        PointValue = 1;
+        // A trail piece keeps the value it was given when spawned.
+        if (!IsSpawnedBullet)
+            PointValue = 1;
 	}
 	
 	// Update is called once per frame

@@ -97,6 +97,8 @@ public class StickyBullets : MonoBehaviour {
 		// Any PNum outside 1 to 4 creates no puddle at all.
 		if(PNum >= 1 && PNum <= 4)
 		{
+			// The lists outlive a scene load, which destroys their puddles without removing them.
+			PoolCount[PNum-1] -= Pools[PNum-1].RemoveAll(p => p == null);
 			if(PoolCount[PNum-1] < MaxPoolCount)
 			{
 				GameObject NewPool = Instantiate(StickyPool, gameObject.transform.position, StickyPool.transform.rotation) as GameObject;
