@@ -42,7 +42,7 @@ public class BlackHoleGenerator : MonoBehaviour {
 	}
 	GameObject MakeNewBlackHole()
 	{
-		var blackhole = Instantiate (bh, gameObject.transform.position, new Quaternion (0, 0, 0, 0)) as GameObject;
+		var blackhole = Instantiate (bh, gameObject.transform.position, Quaternion.identity) as GameObject;
 		BlackHole BH = blackhole.GetComponent<BlackHole> ();
 		BH.PNumOfOwner = PNum;
 		BH.Player = this.Player;

@@ -21,7 +21,7 @@ public class DefensiveSmoke : MonoBehaviour
 		if (col.gameObject.GetComponent<BaseBullet>() != null)
 		{
 		    GameObject newSmoke = Resources.Load<GameObject>("Smoke");
-			Instantiate(newSmoke, transform.position, new Quaternion(0,0,0,0));
+			Instantiate(newSmoke, transform.position, Quaternion.identity);
 		}
 			
 	}

@@ -9,15 +9,15 @@ public class FireTrails : MonoBehaviour
 	public float DestroyTrailTime = 6;
 	
 	/// <summary>
-	/// The box prefab is loaded once, when the field is set up, and used for every trail segment.
+	/// The box prefab is loaded once, in Start, and used for every trail segment.
 	/// </summary>
-	GameObject Box = Resources.Load<GameObject>("InvisBoxGameObject");
+	GameObject Box;
 		
 		
 	// Use this for initialization
 	void Start ()
 	{
-	
+		Box = Resources.Load<GameObject>("InvisBoxGameObject");
 	}
 	
 	// Update is called once per frame
@@ -43,7 +43,7 @@ public class FireTrails : MonoBehaviour
 				float distance = Vector3.Distance(gameObject.transform.position, lastPosition);
 				if (distance >1)
 				{
-					GameObject Trail = (GameObject)Instantiate(Box, gameObject.transform.position-gameObject.transform.forward*2, new Quaternion(0,0,0,0));
+					GameObject Trail = (GameObject)Instantiate(Box, gameObject.transform.position-gameObject.transform.forward*2, Quaternion.identity);
 					 Destroy (Trail, DestroyTrailTime);
 					lastPosition = gameObject.transform.position;
 				}

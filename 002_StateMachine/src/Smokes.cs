@@ -4,7 +4,7 @@ public class Smokes : MonoBehaviour
 {
     private bool AbilityReady = true;
 	GameObject PS;
-	GameObject psystem = Resources.Load<GameObject>("Smoke2");
+	GameObject psystem;
     public float AbilityTimer;
     public float trailTimeDone = 7.5f;
     float CoolDownTime = 20f;
@@ -17,6 +17,7 @@ public class Smokes : MonoBehaviour
 
     void Start()
     {
+        psystem = Resources.Load<GameObject>("Smoke2");
         Transform[] childs = gameObject.GetComponentsInChildren<Transform>();
         for (int i = 0; i < childs.Length; i++)
         {
@@ -76,7 +77,7 @@ public class Smokes : MonoBehaviour
 	void CreatePS()
 	{
 		// The smoke is placed 2 units behind the Back child and parented to it.
-		PS = Instantiate(psystem, backPosition.transform.position + transform.forward * -2.0f, new Quaternion(0.0f, 0.0f, 0.0f, 0.0f)) as GameObject;
+		PS = Instantiate(psystem, backPosition.transform.position + transform.forward * -2.0f, Quaternion.identity) as GameObject;
         PS.transform.parent = backPosition.transform;
 	}
 

@@ -16,12 +16,15 @@ public class TronTrails : MonoBehaviour {
 	/// <summary>
 	/// Prefab per body size: Box1 for Big, Box2 for Medium, Box3 for Small.
 	/// </summary>
-	GameObject Box1 = Resources.Load <GameObject> ("TronTrailGameObject1");
-	GameObject Box2 = Resources.Load <GameObject> ("TronTrailGameObject2");
-	GameObject Box3 = Resources.Load <GameObject> ("TronTrailGameObject3");
+	GameObject Box1;
+	GameObject Box2;
+	GameObject Box3;
 
 
 	void Start () {
+		Box1 = Resources.Load <GameObject> ("TronTrailGameObject1");
+		Box2 = Resources.Load <GameObject> ("TronTrailGameObject2");
+		Box3 = Resources.Load <GameObject> ("TronTrailGameObject3");
 	}
 
 	void Update () {
@@ -59,7 +62,7 @@ public class TronTrails : MonoBehaviour {
 				if(DistanceRan > 3){
 					
 					//if ran far enough, will spawn a box here until it despawns.
-					GameObject box = Instantiate(BoxToUse, gameObject.transform.position + new Vector3 (0, 2, 0) - (gameObject.transform.forward*5), new Quaternion(0, 0, 0, 0)) as GameObject;
+					GameObject box = Instantiate(BoxToUse, gameObject.transform.position + new Vector3 (0, 2, 0) - (gameObject.transform.forward*5), Quaternion.identity) as GameObject;
 					Destroy (box, DestroyTrailTime);
 					
 					// Updated only when a box spawns, so the next box needs another 3 units of
