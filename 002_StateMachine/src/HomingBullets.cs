@@ -40,7 +40,7 @@ public class HomingBullets : MonoBehaviour
 
         if (OtherPlayer2)
         {
-            float distance = Vector3.Distance(gameObject.transform.position, OtherPlayer2.transform.position + new Vector3(0.0f, 3.0f, 0.0f));
+            float distance = Vector3.Distance(gameObject.transform.position, OtherPlayer2.transform.position + new Vector3(0.0f, 2.0f, 0.0f));
             if (distance < MaxDistance)
             {
                 gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, OtherPlayer2.transform.position + new Vector3(0.0f, 2.0f, 0.0f), PullingForce * Time.deltaTime);
@@ -49,7 +49,7 @@ public class HomingBullets : MonoBehaviour
 
         if (OtherPlayer3)
         {
-            float distance = Vector3.Distance(gameObject.transform.position, OtherPlayer3.transform.position + new Vector3(0.0f, 3.0f, 0.0f));
+            float distance = Vector3.Distance(gameObject.transform.position, OtherPlayer3.transform.position + new Vector3(0.0f, 2.0f, 0.0f));
             if (distance < MaxDistance)
             {
                 gameObject.transform.position = Vector3.MoveTowards(gameObject.transform.position, OtherPlayer3.transform.position + new Vector3(0.0f, 2.0f, 0.0f), PullingForce * Time.deltaTime);

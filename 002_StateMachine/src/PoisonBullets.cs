@@ -81,7 +81,7 @@ public class PoisonBullets : MonoBehaviour
         }
     }
 
-    void OnTriggerPersisted(Collider other)
+    void OnTriggerStay(Collider other)
     {
         if (other.attachedRigidbody.gameObject.layer == 25 || other.attachedRigidbody.gameObject.layer == 26 ||
             other.attachedRigidbody.gameObject.layer == 27 || other.attachedRigidbody.gameObject.layer == 28)

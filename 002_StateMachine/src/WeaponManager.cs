@@ -144,6 +144,7 @@ public class WeaponManager : MonoBehaviour
 		Shoot.Add(SFX.Shoot1);
 		Shoot.Add(SFX.Shoot2);
 		Data.Owner = gameObject;
+		Data.TempReloadTime = BulletData.ReloadTime;
 
 		//Tie Player Number onto String
 		if(Control.MeleeButton.Length != 0)
