@@ -23,6 +23,8 @@ public class MainMenuTests
 		Play.Run("MainMenu", "2 A1", 250);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Assert.True(Play.Find("Main Camera").camera.orthographicSize < 20);
+		// The view narrows to the TV's part of the screen, in screen fractions.
+		Assert.Equal("(x:0.15, y:0.00, width:0.75, height:1.00)", Play.Find("Main Camera").camera.rect.ToString());
 		Game.Run(5);
 		Assert.Equal("Intro", Application.loadedLevelName);
 		Assert.NotNull(Play.Find("AutoPlayGameObject"));

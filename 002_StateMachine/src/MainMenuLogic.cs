@@ -229,7 +229,7 @@ public class MainMenuLogic : MonoBehaviour {
 
 		// The start rect is kept as a Vector4 (x, y, width, height) so that Vector4.Lerp and
 		// Vector4.Distance can drive it like the other journeys.
-		Rect CamTmpRect = Cam.camera.pixelRect;
+		Rect CamTmpRect = Cam.camera.rect;
 		CamRectStart.x = CamTmpRect.x;
 		CamRectStart.y = CamTmpRect.y;
 		CamRectStart.z = CamTmpRect.width;
@@ -731,7 +731,7 @@ public class MainMenuLogic : MonoBehaviour {
 		tmpCamRect.y = tmpRect.y;
 		tmpCamRect.width = tmpRect.z;
 		tmpCamRect.height = tmpRect.w;
-		Cam.camera.pixelRect = tmpCamRect;
+		Cam.camera.rect = tmpCamRect;
 		
 		//the change of our camera size
 		distCov = (Time.time - StartTime) * SizeChangeSpeed;
