@@ -97,10 +97,13 @@ public class ArenaExtrasTests
 		Assert.True(sound.CurrentlyPlaying);
 		Assert.True(vo.audio.isPlaying);
 		sound.ScrapShoutout(2, 1);
+		// The announcer is busy until its third clip ends.
 		Play.Until(215);
+		Assert.True(sound.CurrentlyPlaying);
+		Play.Until(265);
 		Assert.False(sound.CurrentlyPlaying);
 		// The queued kill plays after the gap between callouts.
-		Play.Until(265);
+		Play.Until(315);
 		Assert.True(sound.CurrentlyPlaying);
 	}
 

@@ -18,12 +18,12 @@ public class EndRoundShoutouts : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Needs at least four clips in this order.
+        // Needs at least four clips in this order; only these four are picked from.
         ExceptYou = aClips[0];
         GrandmaCanScoreMore = aClips[1];
         MyFavorite = aClips[2];
         TallyUp = aClips[3];
-        NumOfSounds = aClips.Length;
+        NumOfSounds = 4;
 
         Playing = false;
 	}

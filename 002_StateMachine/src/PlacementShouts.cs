@@ -93,8 +93,8 @@ public class PlacementShouts : MonoBehaviour {
                     }
                 }
             }
-            // After two clips the queue is done and SoundManager is told it is free.
-            if (QueueIndex > 1)
+            // Once the second clip has played the queue is done and SoundManager is told it is free.
+            if (QueueIndex > 1 && Source.isPlaying == false)
             {
                 QueueIndex = 0;
                 Playing = false;

@@ -77,8 +77,8 @@ public class ScrapShouts : MonoBehaviour {
                     }
                 }
             }
-            // Stops after three clips have been played.
-            if (QueueIndex > 2)
+            // Stops once the third clip has played.
+            if (QueueIndex > 2 && Source.isPlaying == false)
             {
                 QueueIndex = 0;
                 Playing = false;

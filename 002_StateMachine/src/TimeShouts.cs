@@ -78,10 +78,9 @@ public class TimeShouts : MonoBehaviour {
         // clip.
         SoundQueue = new AudioClip[7];
 
-        // Clips from index 19 on are the random short lines. With 25 clips this gives 6, which
-        // matches cases 0 to 5 in Shout. Extra clips produce numbers with no case, and those play
-        // nothing.
-        NumOfSounds = aClips.Length - 19;
+        // Clips 19 to 24 are the random short lines, cases 0 to 5 in Shout; extra clips are not
+        // picked from.
+        NumOfSounds = 6;
 
         Timer = 0;
         QueueIndex = 0;
@@ -100,6 +99,7 @@ public class TimeShouts : MonoBehaviour {
                 if(!PauseBool)
                 {
                     Source.clip = SoundQueue[QueueIndex];
+                    Source.Play();
                     QueueIndex++;
                 }
 
@@ -114,15 +114,15 @@ public class TimeShouts : MonoBehaviour {
                 }
             }
 
-            // If slot 0 still holds the announcement, this is a countdown queue, which ends after
-            // all seven slots are taken; any other queue ends after two. Ending also clears
-            // CurrentlyPlaying on a SoundManager that must sit on the same GameObject.
+            // If slot 0 still holds the announcement, this is a countdown queue, which ends once
+            // the last of its seven slots has played; any other queue ends after two. Ending also
+            // clears CurrentlyPlaying on a SoundManager that must sit on the same GameObject.
             if (SoundQueue[0] == StartThatCountdown)
             {
-                if (QueueIndex > 6) //countdown audio with the StartThatCountdown announcement
+                if (QueueIndex > 6 && !Source.isPlaying) //countdown audio with the StartThatCountdown announcement
                 { QueueIndex = 0; Playing = false; gameObject.GetComponent<SoundManager>().CurrentlyPlaying = false;}
             }
-            else if (QueueIndex > 1)
+            else if (QueueIndex > 1 && !Source.isPlaying)
             { QueueIndex = 0; Playing = false; gameObject.GetComponent<SoundManager>().CurrentlyPlaying = false; }
 
 
