@@ -169,17 +169,21 @@ public class P1Creation : MonoBehaviour
 		
 		// SelectedIndex already points at the new robot here, so the outgoing robot is parked at
 		// the off-screen spot of the incoming index, not its own.
-		if (SelectedIndex == 0)
+		// Nothing is selected yet when the Basic body is unassigned.
+		if (SelectedRobot != null)
 		{
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		}
-		else if (SelectedIndex == 1)
-		{
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		}
-		else if (SelectedIndex == 2)
-		{
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			if (SelectedIndex == 0)
+			{
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			}
+			else if (SelectedIndex == 1)
+			{
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			}
+			else if (SelectedIndex == 2)
+			{
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		NextRobot.transform.position = HiglightedPos.transform.position;
 		
@@ -211,17 +215,21 @@ public class P1Creation : MonoBehaviour
 		
 		// SelectedIndex already points at the previous robot here, so the outgoing robot is parked
 		// at the off-screen spot of the incoming index, not its own.
-		if (SelectedIndex == 0)
+		// Nothing is selected yet when the Basic body is unassigned.
+		if (SelectedRobot != null)
 		{
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		}
-		else if (SelectedIndex == 1)
-		{
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		}
-		else if (SelectedIndex == 2)
-		{
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			if (SelectedIndex == 0)
+			{
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			}
+			else if (SelectedIndex == 1)
+			{
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			}
+			else if (SelectedIndex == 2)
+			{
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		PrevRobot.transform.position = HiglightedPos.transform.position;
 		
@@ -329,9 +337,7 @@ public class P1Creation : MonoBehaviour
 			TempBot.GetComponent<NameAppearance>().PlayerColor = PlayerColor;
 			TempBot.transform.position = HiglightedPos.transform.position;
 			Quaternion Temp = TempBot.transform.rotation;
-			// This writes the raw y component of the quaternion, not an angle in degrees, so the
-			// result is not a plain 180 degree turn.
-			Temp.y = 180;
+			Temp *= Quaternion.Euler(0, 180, 0);
 			TempBot.transform.rotation = Temp;
 			TempBot.layer = 9;
 			// Assumes the prefab has a camera at child 2, child 0; a prefab built differently
@@ -344,8 +350,8 @@ public class P1Creation : MonoBehaviour
 			// layer the robot ends on.
 			TempBot.layer = 25; // Top End of Player1 Layers
 			SetAllToBodyLayer(TempBot);
-			// Only the Basic robot becomes the selection, so if Robots.Basic is null SelectedRobot
-			// stays null and the first shuffle dereferences it.
+			// Only the Basic robot becomes the selection; without it nothing is selected until the
+			// first shuffle.
 			UpdateSelectedRobot();
 			// Freezing rotation and X/Z keeps the preview bot standing in place while it waits;
 			// OnDestroy relaxes this to rotation only.
@@ -367,7 +373,7 @@ public class P1Creation : MonoBehaviour
 			TempBot.GetComponent<NameAppearance>().PlayerColor = PlayerColor;
 			TempBot.transform.position = OffScreenPos2.transform.position;
 			Quaternion Temp = TempBot.transform.rotation;
-			Temp.y = 180;
+			Temp *= Quaternion.Euler(0, 180, 0);
 			TempBot.transform.rotation = Temp;
 			TempBot.layer = 9;
 			TurnOffLayers(TempBot.transform.GetChild(2).GetChild(0).camera);
@@ -392,7 +398,7 @@ public class P1Creation : MonoBehaviour
 			TempBot.GetComponent<NameAppearance>().PlayerColor = PlayerColor;
 			TempBot.transform.position = OffScreenPos3.transform.position;
 			Quaternion Temp = TempBot.transform.rotation;
-			Temp.y = 180;
+			Temp *= Quaternion.Euler(0, 180, 0);
 			TempBot.transform.rotation = Temp;
 			TempBot.layer = 9;
 			TurnOffLayers(TempBot.transform.GetChild(2).GetChild(0).camera);

@@ -176,17 +176,21 @@ public class P2Creation : MonoBehaviour {
 			return;
 		}
 		
-		if( SelectedIndex == 0)
+		// Nothing is selected yet when the Basic body is unassigned.
+		if( SelectedRobot != null)
 		{
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		}
-		else if( SelectedIndex == 1)
-		{
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		}
-		else if( SelectedIndex == 2)
-		{
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			if( SelectedIndex == 0)
+			{
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			}
+			else if( SelectedIndex == 1)
+			{
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			}
+			else if( SelectedIndex == 2)
+			{
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		
 		Robot.transform.position = HiglightedPos.transform.position;
@@ -215,17 +219,21 @@ public class P2Creation : MonoBehaviour {
 			return;
 		}
 		
-		if( SelectedIndex == 0)
+		// Nothing is selected yet when the Basic body is unassigned.
+		if( SelectedRobot != null)
 		{
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		}
-		else if( SelectedIndex == 1)
-		{
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		}
-		else if( SelectedIndex == 2)
-		{
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			if( SelectedIndex == 0)
+			{
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			}
+			else if( SelectedIndex == 1)
+			{
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			}
+			else if( SelectedIndex == 2)
+			{
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		
 		Robot.transform.position = HiglightedPos.transform.position;
@@ -348,7 +356,7 @@ public class P2Creation : MonoBehaviour {
 
 			Robot.transform.position = HiglightedPos.transform.position;
 			Quaternion Temp = Robot.transform.rotation;
-			Temp.y = 180f;
+			Temp *= Quaternion.Euler(0f, 180f, 0f);
 			Robot.transform.rotation = Temp;
 			Robot.layer = 9;
 			// The camera under child 2/0 is switched off while on this screen; this hierarchy path
@@ -381,7 +389,7 @@ public class P2Creation : MonoBehaviour {
 
 			Robot.transform.position = OffScreenPos2.transform.position;
 			Quaternion Temp = Robot.transform.rotation;
-			Temp.y = 180f;
+			Temp *= Quaternion.Euler(0f, 180f, 0f);
 			Robot.transform.rotation = Temp;
 			Robot.layer = 9;
 			TurnOffLayers( Robot.transform.GetChild(2).GetChild(0).camera );
@@ -405,7 +413,7 @@ public class P2Creation : MonoBehaviour {
 
 			Robot.transform.position = OffScreenPos3.transform.position;
 			Quaternion Temp = Robot.transform.rotation;
-			Temp.y = 180f;
+			Temp *= Quaternion.Euler(0f, 180f, 0f);
 			Robot.transform.rotation = Temp;
 			Robot.layer = 9;
 			TurnOffLayers( Robot.transform.GetChild(2).GetChild(0).camera );

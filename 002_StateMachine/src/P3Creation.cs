@@ -138,12 +138,15 @@ public class P3Creation : MonoBehaviour {
 			return;
 		}
 		
-		if (SelectedIndex == 0) {
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		} else if (SelectedIndex == 1) {
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		} else if (SelectedIndex == 2) {
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+		// Nothing is selected yet when the Basic body is unassigned.
+		if (SelectedRobot != null) {
+			if (SelectedIndex == 0) {
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			} else if (SelectedIndex == 1) {
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			} else if (SelectedIndex == 2) {
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		
 		newRobot.transform.position = HiglightedPos.transform.position;
@@ -169,12 +172,15 @@ public class P3Creation : MonoBehaviour {
 			return;
 		}
 		
-		if (SelectedIndex == 0) {
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		} else if (SelectedIndex == 1) {
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		} else if (SelectedIndex == 2) {
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+		// Nothing is selected yet when the Basic body is unassigned.
+		if (SelectedRobot != null) {
+			if (SelectedIndex == 0) {
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			} else if (SelectedIndex == 1) {
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			} else if (SelectedIndex == 2) {
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		
 		newRobot.transform.position = HiglightedPos.transform.position;
@@ -282,7 +288,7 @@ public class P3Creation : MonoBehaviour {
 			//No Scaling cause the prefabs are already set to it, so when they are instantiated they are also scaled.
 			tempBot.transform.position = HiglightedPos.transform.position;
 			Quaternion TempRot = tempBot.transform.rotation;
-			TempRot.y = 180f;
+			TempRot *= Quaternion.Euler(0f, 180f, 0f);
 			tempBot.transform.rotation = TempRot;
 			// The layer is set to 9 before the camera is switched off and then to 27, and each
 			// spawned bot goes through this once.
@@ -312,7 +318,7 @@ public class P3Creation : MonoBehaviour {
 			//No Scaling cause the prefabs are already set to it, so when they are instantiated they are also scaled.
 			tempBot.transform.position = OffScreenPos2.transform.position;
 			Quaternion TempRot = tempBot.transform.rotation;
-			TempRot.y = 180f;
+			TempRot *= Quaternion.Euler(0f, 180f, 0f);
 			tempBot.transform.rotation = TempRot;
 			tempBot.layer = 9;
 			TurnOffLayers(tempBot.transform.GetChild(2).GetChild(0).camera);
@@ -333,7 +339,7 @@ public class P3Creation : MonoBehaviour {
 			//No Scaling cause the prefabs are already set to it, so when they are instantiated they are also scaled.
 			tempBot.transform.position = OffScreenPos3.transform.position;
 			Quaternion TempRot = tempBot.transform.rotation;
-			TempRot.y = 180f;
+			TempRot *= Quaternion.Euler(0f, 180f, 0f);
 			tempBot.transform.rotation = TempRot;
 			tempBot.layer = 9;
 			TurnOffLayers(tempBot.transform.GetChild(2).GetChild(0).camera);

@@ -187,17 +187,21 @@ public class P4Creation : MonoBehaviour {
 		
 		// The outgoing robot is parked by the new index, not by its own, so each robot does not
 		// keep a fixed off-screen spot.
-		if(SelectedIndex == 0)
+		// Nothing is selected yet when the Basic body is unassigned.
+		if(SelectedRobot != null)
 		{
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		}
-		else if(SelectedIndex == 1)
-		{
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		}
-		else if(SelectedIndex == 2)
-		{
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			if(SelectedIndex == 0)
+			{
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			}
+			else if(SelectedIndex == 1)
+			{
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			}
+			else if(SelectedIndex == 2)
+			{
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		
 		GO.transform.position = HiglightedPos.transform.position;
@@ -230,17 +234,21 @@ public class P4Creation : MonoBehaviour {
 			return;
 		}
 
-		if(SelectedIndex == 0)
+		// Nothing is selected yet when the Basic body is unassigned.
+		if(SelectedRobot != null)
 		{
-			SelectedRobot.transform.position = OffScreenPos1.transform.position;
-		}
-		else if(SelectedIndex == 1)
-		{
-			SelectedRobot.transform.position = OffScreenPos2.transform.position;
-		}
-		else if(SelectedIndex == 2)
-		{
-			SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			if(SelectedIndex == 0)
+			{
+				SelectedRobot.transform.position = OffScreenPos1.transform.position;
+			}
+			else if(SelectedIndex == 1)
+			{
+				SelectedRobot.transform.position = OffScreenPos2.transform.position;
+			}
+			else if(SelectedIndex == 2)
+			{
+				SelectedRobot.transform.position = OffScreenPos3.transform.position;
+			}
 		}
 		
 		GO.transform.position = HiglightedPos.transform.position;
@@ -364,8 +372,7 @@ public class P4Creation : MonoBehaviour {
 		loadedObject.transform.position = HiglightedPos.transform.position;
 
 		Quaternion x = loadedObject.transform.rotation;
-		// This writes the raw quaternion component, not an angle in degrees.
-		x.y = 180;
+		x *= Quaternion.Euler(0, 180, 0);
 		loadedObject.transform.rotation = x;
 
 		// Layer 9 is set briefly before the camera setup and then replaced by 28.
@@ -406,7 +413,7 @@ public class P4Creation : MonoBehaviour {
 			loadedObject.transform.position = OffScreenPos2.transform.position;
 
 			Quaternion x = loadedObject.transform.rotation;
-			x.y = 180;
+			x *= Quaternion.Euler(0, 180, 0);
 			loadedObject.transform.rotation = x;
 
 			loadedObject.layer = 9;
@@ -440,7 +447,7 @@ public class P4Creation : MonoBehaviour {
 			loadedObject.transform.position = OffScreenPos3.transform.position;
 
 			Quaternion x = loadedObject.transform.rotation;
-			x.y = 180;
+			x *= Quaternion.Euler(0, 180, 0);
 			loadedObject.transform.rotation = x;
 
 			loadedObject.layer = 9;
