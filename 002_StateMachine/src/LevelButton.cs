@@ -27,6 +27,7 @@ public class LevelButton : MonoBehaviour {
     /// Rebuilt every frame, so a move lasts for one frame only.
     /// </summary>
     bool MoveUp, MoveDown, MoveRight, MoveLeft, SelectionConfirmed;         //Booleans used to determine where to move if this button has been selected
+    float FrameDelay;                                                       //Seconds left in which a newly selected button ignores input
 
 
     //Use this for initialization
@@ -44,6 +45,14 @@ public class LevelButton : MonoBehaviour {
         //if the button is not selected don't do anything
         if (!Selected)
             return;
+
+        // After the selection moves here, input is ignored for 0.2 seconds, so the same press or
+        // held stick does not move it on again in this frame or the next ones.
+        if (FrameDelay > 0)
+        {
+            FrameDelay -= Time.deltaTime;
+            return;
+        }
 
         //reset variables
         MoveUp = false;
@@ -114,7 +123,7 @@ public class LevelButton : MonoBehaviour {
             string horizontal = "Horizontal" + number.ToString();
 
             // The 0.19 threshold is a stick dead zone. A held stick keeps reporting a move every
-            // frame, unlike GetButtonDown.
+            // frame, unlike GetButtonDown, so it moves the selection once per FrameDelay.
             if ((Input.GetAxis(vertical) > 0.19) || Input.GetButtonDown("Up"))
             {
                 MoveUp = true;
@@ -138,6 +147,7 @@ public class LevelButton : MonoBehaviour {
     void SelectButton()
     {
         Selected = true;
+        FrameDelay = 0.2f;
         SR.sprite = SelectedSprite;
     }
 
