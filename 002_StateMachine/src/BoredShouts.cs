@@ -23,7 +23,8 @@ public class BoredShouts : MonoBehaviour {
     
 	// Use this for initialization
 	void Start () {
-        // aClips needs at least eight clips in this fixed order, or Start throws.
+        // aClips needs at least eight clips in this fixed order, or Start throws; only these eight
+        // are picked from.
         BeReallyBoring = aClips[0];
         BORING = aClips[1];
         GetFired = aClips[2];
@@ -32,7 +33,7 @@ public class BoredShouts : MonoBehaviour {
         SomebodyShoot = aClips[5];
         TurnOnTheTraps = aClips[6];
         WhatHappened = aClips[7];
-        NumOfSounds = aClips.Length;
+        NumOfSounds = 8;
 
         Playing = false;
 	}
@@ -50,8 +51,7 @@ public class BoredShouts : MonoBehaviour {
 
     public void Shout()
     {
-        // The upper bound is exclusive, so with more than eight clips some rolls play nothing and
-        // Playing stays false.
+        // The upper bound is exclusive, so this picks one of the eight cases.
         int RandNum = UnityEngine.Random.Range(0, NumOfSounds);
         switch (RandNum)
         {
