@@ -65,7 +65,7 @@ public class ArenaTests
 	[Fact]
 	public void AShotRobotDiesWatchesTheKillCameraAndRespawns()
 	{
-		Play.Match(Kill + "112-114 A2\n", 69);
+		Play.Match(Kill + "112-150 A2\n", 69);
 		var health = Of<HealthManager>("Player2");
 		Assert.Equal(80f, health.Health);
 		Play.Until(109);
@@ -73,13 +73,25 @@ public class ArenaTests
 		Assert.True(Play.Find("LoopCam2(Clone)").camera.enabled);
 		Assert.True(Of<GUITexture>("2PressA").enabled);
 		Assert.True(Play.Find("Player2").collider.isTrigger);
-		// A held skips the rest of the three seconds.
+		// A skips the rest of the three seconds, held or not.
 		Play.Until(116);
 		Assert.False(health.PlayingRespawnCam);
 		Assert.Equal(100f, health.Health);
 		Assert.Contains(Of<RespawnPoints>("RespawnHolder").Points, p => Vector3.Distance(p.transform.position, Play.Find("Player2").transform.position) < 0.5f);
 		Assert.NotNull(Play.Find("Player2").GetComponent<TempInvinc>());
 		Assert.False(Of<GUITexture>("2PressA").enabled);
+	}
+
+	[Fact]
+	public void ABurningRobotShotDownDiesOnceAndItsFireGoesOut()
+	{
+		// Player 1's fire shots: the fifth takes the burning player 2 below zero (frame 99).
+		Play.Match(Kill, 110, "Gun=1");
+		var health = Of<HealthManager>("Player2");
+		Assert.True(health.PlayingRespawnCam);
+		Assert.Single(EngineHost.SceneObjects(), o => o.name == "DeathExplodeEmitter(Clone)");
+		Assert.False(Play.Find("Player2").GetComponentInChildren<ParticleSystem>().isPlaying);
+		Assert.Equal(100, Of<PointsAggregator>("Player1").TotalPoints);
 	}
 
 	[Fact]
@@ -158,7 +170,7 @@ public class ArenaTests
 	public void AKillIsCreditedOnceADeath()
 	{
 		// Two killing blows on one robot before it dies count once; after its respawn (A skips the kill camera) it counts again.
-		Play.Match("4-6 A2\n", 2);
+		Play.Match("6 A2\n", 2);
 		var shot = ((GameObject)Object.Instantiate(Resources.Load("Player1BulletBlank"))).GetComponent<BaseBullet>();
 		shot.Owner = Play.Find("Player1");
 		shot.Stats.Damage = 150;

@@ -157,11 +157,14 @@ public class HealthManager : MonoBehaviour
 		if(KillCam)
 			ActivateKillCam();
 
-		// Health below zero from any source respawns without awarding points; the burn branch
-		// below handles fire kills with points.
+		// Health below zero from any source respawns without awarding points and puts out any fire,
+		// so the burn branch below, which handles fire kills with points, does not kill again.
 		if(Health < 0) 
 		{
 			Health = 0;
+			FireTimer = 0.0f;
+			FirePoints = 0;
+			Fire.Stop();
 			Respawn();
 		}
 
@@ -365,10 +368,10 @@ public class HealthManager : MonoBehaviour
 			return;
 		RespawnCamTimer += Time.deltaTime;
 		KillCamera.transform.LookAt(DeadPos);
-		if(Input.GetButton(Jump))
+		if(Input.GetButton(Jump) && RespawnCamTimer < 2.99f)
 		{
-			// Pressing the jump button sets the timer just under 3, so the next frame ends the
-			// orbit.
+			// Pressing the jump button sets the timer just under 3, once, so the next frame ends the
+			// orbit even while the button is held.
 			RespawnCamTimer = 2.99f;
 		}
 		if(RespawnCamTimer < 3.0f)
