@@ -150,6 +150,27 @@ public class ArenaTests
 	}
 
 	[Fact]
+	public void ABotChasesTheNearestOpponentAndTheLastOneLeftWins()
+	{
+		// AutoPlay with four bots; held apart beyond sight, player 1's nearest opponent is player 3 (32 away), then
+		// player 4 (38), then player 2 (56); it turns to player 3.
+		Play.StartSetUp("4 Alpha1\n4 Alpha2\n4 Alpha3\n4 Alpha4\n17 Start1\n17 Start2\n17 Start3\n17 Start4\n32 Start1", "3 8");
+		Play.Until(190);
+		var at = new[] { new Vector3(-20, 0.6f, -20), new Vector3(20, 0.6f, 20), new Vector3(12, 0.6f, -20), new Vector3(-20, 0.6f, 18) };
+		for (int f = 0; f < 100; f++)
+		{
+			for (int p = 0; p < 4; p++) Play.Find("Player" + (p + 1)).transform.position = at[p];
+			Game.Run(1);
+		}
+		Assert.True(Play.Find("Player1").transform.forward.x > 0.9f);
+		// The others gone, player 1 wins.
+		for (int p = 2; p <= 4; p++) Object.Destroy(Play.Find("Player" + p));
+		var lines = Play.Until(300);
+		Assert.Contains(lines, l => l.EndsWith("Won"));
+		Assert.DoesNotContain(lines, l => l.Contains("StateMachineController."));
+	}
+
+	[Fact]
 	public void TheGunBurnsOutAtMaxOverheatAndVentsBackToZero()
 	{
 		// Fire held throughout: the twelfth shot (frame 114) burns the gun out at 500; it vents 50 a second and fires

@@ -4,7 +4,8 @@ using StateMachine;
 
 /// <summary>
 /// Bot AI runs Init, then a three-second Countdown, then Play. After that it loops: Seek until the
-/// target is in view, Destroy while the target stays within 30 units, and short Movement sidesteps.
+/// target is in view, Destroy while the target stays within 30 units, and short Movement sidesteps;
+/// a bot left alone wins.
 /// </summary>
 public class StateMachineController: StateMachine.StateMachineBehaviour
 {
@@ -113,8 +114,9 @@ public class StateMachineController: StateMachine.StateMachineBehaviour
     {
         Debug.Log("Update Seeking");
         bool VisionBool = false;
-        // Needs at least one other player present; otherwise FirstPlayerFound has no object to
-        // take its position from.
+        // With no other player left there is no one to seek: the bot has won.
+        if (NumberOfActivePlayers() == 1)
+        { ChangeState(States.Win); return; }
         FindClosestEnemy();
         MoveToEnemyLocation();
         
@@ -314,10 +316,9 @@ public class StateMachineController: StateMachine.StateMachineBehaviour
     }
 
     /// <summary>
-    /// The bot's own Player field must be set. The first present opponent is the default target.
-    /// Later candidates are compared only with that first distance, which is not updated, so the
-    /// last one closer than it wins. Example: first at 20, Player3 at 5, Player4 at 12 gives
-    /// Player4.
+    /// The bot's own Player field must be set. The first present opponent is the default target;
+    /// a later one nearer than the nearest so far takes its place. Example: first at 20, Player3
+    /// at 5, Player4 at 12 gives Player3.
     /// </summary>
     private Vector3 FindClosestEnemy()
     {
@@ -337,6 +338,7 @@ public class StateMachineController: StateMachine.StateMachineBehaviour
             {
                 ClosestPosition = Player3.transform.position;
                 playerTarget = Player3;
+                distance = Vector3.Distance(ClosestPosition, Player1.transform.position);
             }
 
             if (Player4 && Player4 != FirstPlayerFound && Vector3.Distance(Player4.transform.position, Player1.transform.position) < distance)
@@ -364,6 +366,7 @@ public class StateMachineController: StateMachine.StateMachineBehaviour
             {
                 ClosestPosition = Player3.transform.position;
                 playerTarget = Player3;
+                distance = Vector3.Distance(ClosestPosition, Player2.transform.position);
             }
 
             if (Player4 && Player4 != FirstPlayerFound && Vector3.Distance(Player4.transform.position, Player2.transform.position) < distance)
@@ -391,6 +394,7 @@ public class StateMachineController: StateMachine.StateMachineBehaviour
             {
                 ClosestPosition = Player2.transform.position;
                 playerTarget = Player2;
+                distance = Vector3.Distance(ClosestPosition, Player3.transform.position);
             }
 
             if (Player4 && Player4 != FirstPlayerFound && Vector3.Distance(Player4.transform.position, Player3.transform.position) < distance)
@@ -419,6 +423,7 @@ public class StateMachineController: StateMachine.StateMachineBehaviour
             {
                 ClosestPosition = Player2.transform.position;
                 playerTarget = Player2;
+                distance = Vector3.Distance(ClosestPosition, Player4.transform.position);
             }
 
             if (Player3 && Player3 != FirstPlayerFound && Vector3.Distance(Player3.transform.position, Player4.transform.position) < distance)
