@@ -175,8 +175,32 @@ public class ArenaExtrasTests
 		// The props: the banner's middle colour, the curtain opening, then gone.
 		Assert.Equal(Color.green, Play.Find("Banner").renderer.materials[1].color);
 		Assert.True(Play.Find("Curtain").transform.position.y > 5);
+		Assert.Equal(39f, Play.Find("Curtain").transform.position.z, 3);
 		Game.Run(30);
 		Assert.Null(Play.Find("Curtain"));
+	}
+
+	[Fact]
+	public void Hazards_SpikesWearWhileInAnyPitAndAWaitingLiftCarriesNoOne()
+	{
+		Play.Match("", 51);
+		GameObject p2 = Play.Find("Player2"), pit = Play.Find("SpikePit");
+		// Two more pits, overlapping, on open ground: player 2 stands in both, then steps out of one only.
+		Object.Instantiate(pit, new Vector3(-6, 1.5f, -8), Quaternion.identity);
+		Object.Instantiate(pit, new Vector3(-2, 1.5f, -8), Quaternion.identity);
+		Put(p2, -4, -8, 5);
+		Put(p2, 0, -8, 1);
+		float health = p2.GetComponent<HealthManager>().Health;
+		Game.Run(10);
+		Assert.True(p2.GetComponent<HealthManager>().Health < health);
+		// The lift, held by its startup delay, leaves its rider where it stands.
+		var lift = Play.Find("MovingPlatform");
+		lift.GetComponent<EnemyMove>().startup = 1;
+		GameObject p1 = Play.Find("Player1");
+		Put(p1, lift.transform.position.x, 25, 8);
+		float x = p1.transform.position.x;
+		Game.Run(10);
+		Assert.Equal(x, p1.transform.position.x, 3);
 	}
 
 	[Fact]

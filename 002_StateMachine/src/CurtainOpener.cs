@@ -11,7 +11,7 @@ public class CurtainOpener : MonoBehaviour {
 
         // Moves a fraction of remaining distance each frame, so it slows near target and never
         // exactly arrives.
-        this.transform.position = Vector3.Slerp(this.transform.position, LerpTarget.transform.position, OpeningSpeed * Time.deltaTime);
+        this.transform.position = Vector3.Lerp(this.transform.position, LerpTarget.transform.position, OpeningSpeed * Time.deltaTime);
 
     }
 }

@@ -45,16 +45,15 @@ public class EnemyMove : MonoBehaviour
 
 	void Update ()
 	{
-		// Riders are moved before the platform this frame, using the direction from before any
-		// reversal below.
-		MovePlayers ();
-
 		// Nothing moves until the startup delay has run out.
 		startup -= Time.deltaTime;
 
 
 
 		if (startup <0) {
+						// Riders are moved with the platform this frame, using the direction from
+						// before any reversal below.
+						MovePlayers ();
 						ChangeDirection ();
 
 						// AutoLoop flips direction on a fixed timer; otherwise direction flips

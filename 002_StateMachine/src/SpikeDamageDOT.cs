@@ -4,6 +4,8 @@ public class SpikeDamageDOT : MonoBehaviour
 {
 	private float DOTStrength;
 	public string InstaKillObj;
+	// How many hazards the player is in; the effect goes when the last is left.
+	public int Hazards;
 	
 	// Use this for initialization
 	void Start ()
