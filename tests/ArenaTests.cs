@@ -95,6 +95,24 @@ public class ArenaTests
 	}
 
 	[Fact]
+	public void ARespawnPointRestsAfterEveryUse()
+	{
+		// Player 2 dies in the spike pit five times, 4.4 s apart: one of the four points is used twice, and each time
+		// it stays marked for its three seconds.
+		Play.Match("", 51);
+		var two = Play.Find("Player2");
+		var points = Of<RespawnPoints>("RespawnHolder").Points;
+		for (int i = 0; i < 5; i++)
+		{
+			two.transform.position = new Vector3(25, 0.6f, -25);
+			Game.Run(160);
+			var point = points.OrderBy(p => Vector3.Distance(p.transform.position, two.transform.position)).First();
+			Game.Run(60);
+			Assert.True(point.GetComponent<RespawnObject>().RecentlyUsed);
+		}
+	}
+
+	[Fact]
 	public void TheKillIsCreditedToTheShooterOnTheScoreboard()
 	{
 		Play.Match(Kill, 108);

@@ -20,6 +20,7 @@ public class RespawnObject : MonoBehaviour
             if(Timer < 0)
             {
                 RecentlyUsed = false;
+                Timer = 3;
             }
         }
         if (!FirstTime)
