@@ -448,15 +448,15 @@ public class HealthManager : MonoBehaviour
 		GodKing = on;
 	}
 	/// <summary>
-	/// Picks a random point not marked RecentlyUsed and marks it. If every point is used, the loop
-	/// never ends.
+	/// Picks a random point not marked RecentlyUsed and marks it; with every point used, any point.
 	/// </summary>
 	public Vector3 ChooseRespawnPoint()
 	{
 		GameObject Z = GameObject.Find("RespawnHolder");
 		int Random2;
 		Random2 = Random.Range(0, Z.GetComponent<RespawnPoints>().Points.Count);
-		while(Z.GetComponent<RespawnPoints>().Points[Random2].GetComponent<RespawnObject>().RecentlyUsed)
+		bool AllUsed = Z.GetComponent<RespawnPoints>().Points.TrueForAll(P => P.GetComponent<RespawnObject>().RecentlyUsed);
+		while(!AllUsed && Z.GetComponent<RespawnPoints>().Points[Random2].GetComponent<RespawnObject>().RecentlyUsed)
 		{
 			Random2 = Random.Range(0, Z.GetComponent<RespawnPoints>().Points.Count);
 		}
