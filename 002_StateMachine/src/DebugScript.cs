@@ -56,9 +56,11 @@ public class DebugScript : MonoBehaviour {
 
         string filename = path + "/" + pScore + ".txt";
         
-        //Check to see if a file exists with that name
-        if (!File.Exists (filename))
-			CurrFile = File.CreateText (filename);
+        // A file of that name already there (another start in the same second) gets a numbered
+        // name beside it.
+        for (int i = 2; File.Exists (filename); i++)
+            filename = path + "/" + pScore + "-" + i + ".txt";
+		CurrFile = File.CreateText (filename);
     }
 	
 	void Update ()
