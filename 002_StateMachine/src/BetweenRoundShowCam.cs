@@ -149,13 +149,8 @@ public class BetweenRoundShowCam : MonoBehaviour {
         JourneyLength = Vector3.Distance(EndCamPos, StartCamPos);
         LerpCamIn = true;
 
-        Quaternion q = CameraRotator.transform.localRotation;
-
-        // Zeroes the vector part while keeping w, which sets the rotation to identity only if w is
-        // ±1. Any other value leaves a quaternion that is not unit length.
-        q.x = 0;
-        q.y = 0;
-        q.z = 0;
+        // Settles on the start rotation the spin back has just reached.
+        Quaternion q = InitialRot;
 
         CameraRotator.transform.localRotation = q;
     }

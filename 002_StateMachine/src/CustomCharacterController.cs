@@ -191,21 +191,21 @@ public class CustomCharacterController : MonoBehaviour
 			{
 				// Example: AirFriction 0.1 keeps 90% of x and z speed each frame; y is untouched
 				// so gravity is unaffected.
-				Vector3 Friction = rigidbody.velocity;
+				Vector3 Friction = RB.velocity;
 				Friction.x *= 1f - Move.AirFriction;
 				Friction.z *= 1f - Move.AirFriction;
 
-				rigidbody.velocity = Friction;
+				RB.velocity = Friction;
 			}
 		} else
 		{
 			if (Move.GroundFriction != 0)
 			{
-				Vector3 Friction = rigidbody.velocity;
+				Vector3 Friction = RB.velocity;
 				Friction.x *= 1f - Move.GroundFriction;
 				Friction.z *= 1f - Move.GroundFriction;
 
-				rigidbody.velocity = Friction;
+				RB.velocity = Friction;
 			}
 		}
 	}
@@ -320,7 +320,7 @@ public class CustomCharacterController : MonoBehaviour
 			}
 			
 			// Speed is added every frame, so friction and CapVelocity are what keep it bounded.
-			rigidbody.velocity += moveVector;
+			RB.velocity += moveVector;
 		}
 	}
 
@@ -364,7 +364,7 @@ public class CustomCharacterController : MonoBehaviour
 					if (Jump.JetpackData.HoverJetpack)
 					{
 						// Releasing the button restores gravity that HoverJetpackJump turned off.
-						rigidbody.useGravity = true;
+						RB.useGravity = true;
 					}
 				}
 			}
@@ -373,11 +373,11 @@ public class CustomCharacterController : MonoBehaviour
 
 	public void InstantJump ()
 	{
-		Vector3 JumpVector = rigidbody.velocity;
+		Vector3 JumpVector = RB.velocity;
 		// Replaces rather than adds vertical speed, so a double jump while falling still gives the
 		// full jump height.
 		JumpVector.y = Jump.JumpVelocity;
-		rigidbody.velocity = JumpVector;
+		RB.velocity = JumpVector;
 
 		if (!NewVictoryScript.OnVictoryScreen && AnimatorSet)
 		{
@@ -400,12 +400,12 @@ public class CustomCharacterController : MonoBehaviour
 		{
 			InstantJump ();
 			Jump.JetpackData.InitialJetpackJump = false;
-		} else if (gameObject.rigidbody.velocity.y <= 0 && Jump.JetpackData.JetpackCapacity > 0)
+		} else if (RB.velocity.y <= 0 && Jump.JetpackData.JetpackCapacity > 0)
 		{
-			gameObject.rigidbody.useGravity = false;
-			Vector3 JumpVector = gameObject.rigidbody.velocity;
+			RB.useGravity = false;
+			Vector3 JumpVector = RB.velocity;
 			JumpVector.y = 0;
-			gameObject.rigidbody.velocity = JumpVector;
+			RB.velocity = JumpVector;
 			Jump.JetpackData.JetpackCapacity -= Jump.JetpackData.JetpackEmptySpeed;
 		}
 	}
@@ -416,11 +416,11 @@ public class CustomCharacterController : MonoBehaviour
 		{
 			InstantJump ();
 			Jump.JetpackData.InitialJetpackJump = false;
-		} else if (gameObject.rigidbody.velocity.y < -Jump.JetpackData.SlowDecentVelocity && Jump.JetpackData.JetpackCapacity > 0)
+		} else if (RB.velocity.y < -Jump.JetpackData.SlowDecentVelocity && Jump.JetpackData.JetpackCapacity > 0)
 		{
-			Vector3 JumpVector = gameObject.rigidbody.velocity;
+			Vector3 JumpVector = RB.velocity;
 			JumpVector.y = -Jump.JetpackData.SlowDecentVelocity;
-			gameObject.rigidbody.velocity = JumpVector;
+			RB.velocity = JumpVector;
 			Jump.JetpackData.JetpackCapacity -= Jump.JetpackData.JetpackEmptySpeed;
 		}
 	}
@@ -430,7 +430,7 @@ public class CustomCharacterController : MonoBehaviour
 	/// </summary>
 	void CapVelocity ()
 	{
-		Vector3 Temp = rigidbody.velocity;
+		Vector3 Temp = RB.velocity;
 		
 		// Each axis is clamped on its own, so the diagonal speed can reach MaxSpeed times the
 		// square root of 3.
@@ -460,7 +460,7 @@ public class CustomCharacterController : MonoBehaviour
 		}
 
 		// To make it work at all, I must update after ALL of the changes made.
-		rigidbody.velocity = Temp;
+		RB.velocity = Temp;
 	}
 
 	/// <summary>

@@ -1306,7 +1306,7 @@ public class HUDManager : MonoBehaviour
 		public Vector3 OverheatColorScale = new Vector3(.04f, 0f, 1);
 		
 		//burnt
-		public Vector3 BurntTexturePos = new Vector3(.0394f, .22f, -1.6f);
+		public Vector3 BurntTexturePos = new Vector3(.95f, .22f, -1.6f);
 		public Vector3 BurntTextureScale = new Vector3(.04f, 0, 1);
 		
 		
@@ -1379,7 +1379,7 @@ public class HUDManager : MonoBehaviour
 		public Vector3 OverheatColorScale = new Vector3(.04f, 0f, 1);
 		
 		//burnt
-		public Vector3 BurntTexturePos = new Vector3(.0394f, .22f, -1.6f);
+		public Vector3 BurntTexturePos = new Vector3(.95f, .22f, -1.6f);
 		public Vector3 BurntTextureScale = new Vector3(.04f, 0, 1);
 		
 		public Vector3 MaxScaleOverheat = new Vector3(.04f, .522f, 1);
