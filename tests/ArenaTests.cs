@@ -65,7 +65,7 @@ public class ArenaTests
 	[Fact]
 	public void AShotRobotDiesWatchesTheKillCameraAndRespawns()
 	{
-		Play.Match(Kill + "112-114 A2\n", 69);
+		Play.Match(Kill + "112-150 A2\n", 69);
 		var health = Of<HealthManager>("Player2");
 		Assert.Equal(80f, health.Health);
 		Play.Until(109);
@@ -73,13 +73,43 @@ public class ArenaTests
 		Assert.True(Play.Find("LoopCam2(Clone)").camera.enabled);
 		Assert.True(Of<GUITexture>("2PressA").enabled);
 		Assert.True(Play.Find("Player2").collider.isTrigger);
-		// A held skips the rest of the three seconds.
+		// A skips the rest of the three seconds, held or not.
 		Play.Until(116);
 		Assert.False(health.PlayingRespawnCam);
 		Assert.Equal(100f, health.Health);
 		Assert.Contains(Of<RespawnPoints>("RespawnHolder").Points, p => Vector3.Distance(p.transform.position, Play.Find("Player2").transform.position) < 0.5f);
 		Assert.NotNull(Play.Find("Player2").GetComponent<TempInvinc>());
 		Assert.False(Of<GUITexture>("2PressA").enabled);
+	}
+
+	[Fact]
+	public void ABurningRobotShotDownDiesOnceAndItsFireGoesOut()
+	{
+		// Player 1's fire shots: the fifth takes the burning player 2 below zero (frame 99).
+		Play.Match(Kill, 110, "Gun=1");
+		var health = Of<HealthManager>("Player2");
+		Assert.True(health.PlayingRespawnCam);
+		Assert.Single(EngineHost.SceneObjects(), o => o.name == "DeathExplodeEmitter(Clone)");
+		Assert.False(Play.Find("Player2").GetComponentInChildren<ParticleSystem>().isPlaying);
+		Assert.Equal(100, Of<PointsAggregator>("Player1").TotalPoints);
+	}
+
+	[Fact]
+	public void ARespawnPointRestsAfterEveryUse()
+	{
+		// Player 2 dies in the spike pit five times, 4.4 s apart: one of the four points is used twice, and each time
+		// it stays marked for its three seconds.
+		Play.Match("", 51);
+		var two = Play.Find("Player2");
+		var points = Of<RespawnPoints>("RespawnHolder").Points;
+		for (int i = 0; i < 5; i++)
+		{
+			two.transform.position = new Vector3(25, 0.6f, -25);
+			Game.Run(160);
+			var point = points.OrderBy(p => Vector3.Distance(p.transform.position, two.transform.position)).First();
+			Game.Run(60);
+			Assert.True(point.GetComponent<RespawnObject>().RecentlyUsed);
+		}
 	}
 
 	[Fact]
@@ -138,6 +168,27 @@ public class ArenaTests
 	}
 
 	[Fact]
+	public void ABotChasesTheNearestOpponentAndTheLastOneLeftWins()
+	{
+		// AutoPlay with four bots; held apart beyond sight, player 1's nearest opponent is player 3 (32 away), then
+		// player 4 (38), then player 2 (56); it turns to player 3.
+		Play.StartSetUp("4 Alpha1\n4 Alpha2\n4 Alpha3\n4 Alpha4\n17 Start1\n17 Start2\n17 Start3\n17 Start4\n32 Start1", "3 8");
+		Play.Until(190);
+		var at = new[] { new Vector3(-20, 0.6f, -20), new Vector3(20, 0.6f, 20), new Vector3(12, 0.6f, -20), new Vector3(-20, 0.6f, 18) };
+		for (int f = 0; f < 100; f++)
+		{
+			for (int p = 0; p < 4; p++) Play.Find("Player" + (p + 1)).transform.position = at[p];
+			Game.Run(1);
+		}
+		Assert.True(Play.Find("Player1").transform.forward.x > 0.9f);
+		// The others gone, player 1 wins.
+		for (int p = 2; p <= 4; p++) Object.Destroy(Play.Find("Player" + p));
+		var lines = Play.Until(300);
+		Assert.Contains(lines, l => l.EndsWith("Won"));
+		Assert.DoesNotContain(lines, l => l.Contains("StateMachineController."));
+	}
+
+	[Fact]
 	public void TheGunBurnsOutAtMaxOverheatAndVentsBackToZero()
 	{
 		// Fire held throughout: the twelfth shot (frame 114) burns the gun out at 500; it vents 50 a second and fires
@@ -158,7 +209,7 @@ public class ArenaTests
 	public void AKillIsCreditedOnceADeath()
 	{
 		// Two killing blows on one robot before it dies count once; after its respawn (A skips the kill camera) it counts again.
-		Play.Match("4-6 A2\n", 2);
+		Play.Match("6 A2\n", 2);
 		var shot = ((GameObject)Object.Instantiate(Resources.Load("Player1BulletBlank"))).GetComponent<BaseBullet>();
 		shot.Owner = Play.Find("Player1");
 		shot.Stats.Damage = 150;
