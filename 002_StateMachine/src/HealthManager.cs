@@ -26,7 +26,7 @@ public class HealthManager : MonoBehaviour
 	int  FirePoints     = 0;
 	Vector3 DeadPos;	
 	Vector3 Waytheheckoffscreen = new Vector3(-1000,-1000,-1000);
-	Quaternion ZeroRot = new Quaternion(0,0,0,0);
+	Quaternion ZeroRot = Quaternion.identity;
 
 	[System.NonSerialized]
 	public float RespawnCamTimer = 0.0f;
@@ -267,10 +267,10 @@ public class HealthManager : MonoBehaviour
 			st.ChangeState(StateMachineController.States.Countdown);
 		transform.localScale = new Vector3(1f,1f,1f);
 		// Debris emitters are spawned at the death position before the player is moved.
-		Instantiate(psystem, transform.position, new Quaternion(0,0,0,0));
-		Instantiate(psystem2, transform.position, new Quaternion(0,0,0,0));
-		Instantiate(psystem3, transform.position, new Quaternion(0,0,0,0));
-		Instantiate(psystem4, transform.position, new Quaternion(0,0,0,0));
+		Instantiate(psystem, transform.position, Quaternion.identity);
+		Instantiate(psystem2, transform.position, Quaternion.identity);
+		Instantiate(psystem3, transform.position, Quaternion.identity);
+		Instantiate(psystem4, transform.position, Quaternion.identity);
 
 		// With GodKing off, health is restored later in ActivateKillCam; only the GodKing path
 		// restores it here.
