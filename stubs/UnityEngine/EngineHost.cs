@@ -74,7 +74,7 @@ namespace UnityEngine
 		/// <summary>Every object of the scene, active or not (prefabs left out).</summary>
 		public static IEnumerable<GameObject> SceneObjects() => Runtime.SceneObjects();
 
-		/// <summary>Added for the host: registers a non-GameObject asset (a PhysicMaterial, an AudioClip, ...) that
+		/// <summary>Registers a non-GameObject asset (a PhysicMaterial, an AudioClip, ...) that
 		/// Resources.Load(path) returns, made once on the first load; scripts that cast the untyped Load need it.</summary>
 		public static void RegisterAsset(string path, Func<Object> make) => Resources.assetMakers[path] = make;
 	}
