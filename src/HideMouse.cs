@@ -1,21 +1,15 @@
-[global::System.Serializable]
-public class HideMouse : global::UnityEngine.MonoBehaviour 
+using UnityEngine;
+
+public class HideMouse : MonoBehaviour 
 {
-	public HideMouse () {}
-	
-	public virtual void  Start () 
+	void Start () 
 	{
 		// Cursor stays hidden for the rest of the run; nothing here shows it again.
-		global::UnityEngine.Screen.showCursor = false;
+		Screen.showCursor = false;
 	}
 	
 	// Update is called once per frame
-	public virtual void  Update () 
-	{
-		
-	}
-	
-	public virtual void  Main () 
+	void Update () 
 	{
 		
 	}
