@@ -740,7 +740,7 @@ public class Menu
 	
 	            noInputUntil = gameTime + AXIS_FREEZE_DELAY;
 	        }
-	        else if (axis > BUTTON_FREEZE_DELAY)
+	        else if (axis > 0.1f)
 	        {
 	            options[selectedNo].state = ButtonState.up;
 	            if (--selectedNo == -1) selectedNo = options.Length - 1;
@@ -796,7 +796,7 @@ public class Menu
 				
 	            noInputUntil = gameTime + AXIS_FREEZE_DELAY;
 	        }
-	        else if (axis > BUTTON_FREEZE_DELAY)
+	        else if (axis > 0.1f)
 	        {
 	            options[selectedNo].state = ButtonState.up;
 	            if (--selectedNo == -1) selectedNo = options.Length - 1;
@@ -849,7 +849,7 @@ public class Menu
 				
 	            noInputUntil = gameTime + AXIS_FREEZE_DELAY;
 	        }
-	        else if (axis > BUTTON_FREEZE_DELAY)
+	        else if (axis > 0.1f)
 	        {
 	            options[selectedNo].state = ButtonState.up;
 	            if (--selectedNo == -1) selectedNo = options.Length - 1;
@@ -902,7 +902,7 @@ public class Menu
 				
 	            noInputUntil = gameTime + AXIS_FREEZE_DELAY;
 	        }
-	        else if (axis > BUTTON_FREEZE_DELAY)
+	        else if (axis > 0.1f)
 	        {
 	            options[selectedNo].state = ButtonState.up;
 	            if (--selectedNo == -1) selectedNo = options.Length - 1;
