@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Empty component; it holds no state or behaviour, and nothing in these files reads from it.
+/// Empty component; it holds no state or behaviour, and nothing reads from it.
 /// </summary>
 public class MenuManager : MonoBehaviour {
 
