@@ -150,9 +150,7 @@ public class BetweenRoundShowCam : MonoBehaviour {
         LerpCamIn = true;
 
         // Settles on the start rotation the spin back has just reached.
-        Quaternion q = InitialRot;
-
-        CameraRotator.transform.localRotation = q;
+        CameraRotator.transform.localRotation = InitialRot;
     }
 
     public void PartysOver()

@@ -14,8 +14,7 @@ public class BigFoot : MonoBehaviour
 	// Use this for initialization
 	void Start () 
 	{
-		GameObject TempWave = Resources.Load<GameObject>("Shockwave");
-		Wave = TempWave;
+		Wave = Resources.Load<GameObject>("Shockwave");
 	}
 	
 	// Update is called once per frame
