@@ -930,30 +930,30 @@ public class BuyMenus : MonoBehaviour
 	/// </summary>
 	void AssignPowerups()
 	{
-		List<UpgradesEnums.UpgradeIds> lol = new List<UpgradesEnums.UpgradeIds> ();
-		List<UpgradesEnums.UpgradeIds> lol2 = new List<UpgradesEnums.UpgradeIds>();
-		List<UpgradesEnums.UpgradeIds> lol3 = new List<UpgradesEnums.UpgradeIds> ();
-		List<UpgradesEnums.UpgradeIds> lol4 = new List<UpgradesEnums.UpgradeIds> ();
+		List<UpgradesEnums.UpgradeIds> p1Upgrades = new List<UpgradesEnums.UpgradeIds> ();
+		List<UpgradesEnums.UpgradeIds> p2Upgrades = new List<UpgradesEnums.UpgradeIds>();
+		List<UpgradesEnums.UpgradeIds> p3Upgrades = new List<UpgradesEnums.UpgradeIds> ();
+		List<UpgradesEnums.UpgradeIds> p4Upgrades = new List<UpgradesEnums.UpgradeIds> ();
 		AllPlayersUnlockedPowerups = new List<List<UpgradesEnums.UpgradeIds>> ();
 		for(int i = 0; i < 4; i++)
 		{
 			// These placeholder entries are replaced by the GetUpgrades results below.
-			lol.Add(UpgradesEnums.UpgradeIds.None);
-			lol2.Add(UpgradesEnums.UpgradeIds.None);
-			lol3.Add(UpgradesEnums.UpgradeIds.None);
-			lol4.Add(UpgradesEnums.UpgradeIds.None);
+			p1Upgrades.Add(UpgradesEnums.UpgradeIds.None);
+			p2Upgrades.Add(UpgradesEnums.UpgradeIds.None);
+			p3Upgrades.Add(UpgradesEnums.UpgradeIds.None);
+			p4Upgrades.Add(UpgradesEnums.UpgradeIds.None);
 			playerPowerUpNames[i].Clear();
 			playerPowerUpDescriptions[i].Clear();
 		}
-		lol = GameObject.Find ("Player1").GetComponent<ProgressTracker> ().GetUpgrades();
-		lol2 = GameObject.Find("Player2").GetComponent<ProgressTracker>().GetUpgrades();
-		lol3 = GameObject.Find("Player3").GetComponent<ProgressTracker>().GetUpgrades();
-		lol4 = GameObject.Find("Player4").GetComponent<ProgressTracker>().GetUpgrades();
+		p1Upgrades = GameObject.Find ("Player1").GetComponent<ProgressTracker> ().GetUpgrades();
+		p2Upgrades = GameObject.Find("Player2").GetComponent<ProgressTracker>().GetUpgrades();
+		p3Upgrades = GameObject.Find("Player3").GetComponent<ProgressTracker>().GetUpgrades();
+		p4Upgrades = GameObject.Find("Player4").GetComponent<ProgressTracker>().GetUpgrades();
 
-		AllPlayersUnlockedPowerups.Add (lol);
-		AllPlayersUnlockedPowerups.Add (lol2);
-		AllPlayersUnlockedPowerups.Add (lol3);
-		AllPlayersUnlockedPowerups.Add (lol4);
+		AllPlayersUnlockedPowerups.Add (p1Upgrades);
+		AllPlayersUnlockedPowerups.Add (p2Upgrades);
+		AllPlayersUnlockedPowerups.Add (p3Upgrades);
+		AllPlayersUnlockedPowerups.Add (p4Upgrades);
 
 		for (int i = 0; i < 4; i++)
 		{
