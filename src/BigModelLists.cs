@@ -1,8 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 /// <summary>
-/// Holds per-slot lists of model pairs with their upgrade type; the shown code never reads them, so
-/// their contents come from the inspector.
+/// Holds per-slot lists of model pairs with their upgrade type; no script reads them, and their
+/// contents come from the inspector.
 /// </summary>
 public class BigModelLists : MonoBehaviour {
 	
