@@ -789,26 +789,26 @@ public class VictoryMenu : MonoBehaviour
 		// ends the loop early, and there are at most four passes.
 		for(int i = 0; i < 4; i++)
 		{
-			bool WasSolo = false;
+			bool WasSwapped = false;
 			for(int j = 0; j < 3; j ++)
 			{
 				if(Places[a].Key == Places [b].Key)
 				{
-					int val1 = GetKills(Places[a].Value);
-					int val2 = GetKills(Places[b].Value);
-					if(val1 < val2)
+					int kills1 = GetKills(Places[a].Value);
+					int kills2 = GetKills(Places[b].Value);
+					if(kills1 < kills2)
 					{
 						Places = SwapPlaces(Places, a, b);
-						WasSolo = true;
+						WasSwapped = true;
 					}
-					else if (val1 == val2)
+					else if (kills1 == kills2)
 					{
 						int deaths1 = GetDeaths(Places[a].Value);
 						int deaths2 = GetDeaths(Places[b].Value);
 						if(deaths1 > deaths2)
 						{	
 							Places = SwapPlaces(Places, a, b);
-							WasSolo = true;
+							WasSwapped = true;
 						}
 					}
 				}
@@ -819,7 +819,7 @@ public class VictoryMenu : MonoBehaviour
 			}
 			a = 0;
 			b = 1;
-			if(!WasSolo) 
+			if(!WasSwapped) 
 			{
 				break;
 			}
