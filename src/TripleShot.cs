@@ -20,9 +20,9 @@ public class TripleShot : MonoBehaviour
 			
 				GameObject PowerUpBullet = Instantiate (gameObject, transform.position, transform.rotation) as GameObject;
 				Destroy (PowerUpBullet.GetComponent<TripleShot> ());
-		    	BaseBullet temp1 = PowerUpBullet.GetComponent<BaseBullet>();
-		temp1.WM = Bullet.WM;
-		temp1.Owner = Bullet.Owner;
+		    	BaseBullet PowerUpScript = PowerUpBullet.GetComponent<BaseBullet>();
+		PowerUpScript.WM = Bullet.WM;
+		PowerUpScript.Owner = Bullet.Owner;
 		// Each copy skips collisions with the shooter's active colliders so it does not hit the
 		// player who fired it.
 		for(int i = 0; i < Bullet.WM.Data.Colliders.Length; ++i)
@@ -35,10 +35,10 @@ public class TripleShot : MonoBehaviour
 				// 3 degrees left and right of the centre shot.
 				PowerUpBullet.transform.Rotate (new Vector3 (-maxspreadX, -maxspreadY, 0));
 				PowerUpBullet = Instantiate (gameObject, transform.position, transform.rotation) as GameObject;
-		temp1 = PowerUpBullet.GetComponent<BaseBullet>();
+		PowerUpScript = PowerUpBullet.GetComponent<BaseBullet>();
 				Destroy (PowerUpBullet.GetComponent<TripleShot> ());
-		temp1.WM = Bullet.WM;
-		temp1.Owner = Bullet.Owner;
+		PowerUpScript.WM = Bullet.WM;
+		PowerUpScript.Owner = Bullet.Owner;
 		for(int i = 0; i < Bullet.WM.Data.Colliders.Length; ++i)
 		{
 			if(Bullet.WM.Data.Colliders[i].gameObject.activeInHierarchy)
