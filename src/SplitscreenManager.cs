@@ -246,12 +246,12 @@ public class SplitscreenManager : MonoBehaviour {
 
             // One flag per controller slot, true for the first ActivePlayers slots, e.g. three
             // players gives true, true, true, false.
-            bool[] ad = new bool[4];
+            bool[] activeControllers = new bool[4];
             for (int i = 0; i < ActivePlayers; i++)
             {
-                ad[i] = true;
+                activeControllers[i] = true;
             }
-            DebugCollector.SendMessage("UpdateControllers", ad);
+            DebugCollector.SendMessage("UpdateControllers", activeControllers);
         }
     }
 
@@ -427,12 +427,12 @@ public class SplitscreenManager : MonoBehaviour {
             Players[Player4Index].transform.position = new Vector3(50, 0, 0);
         }
 
-        bool[] ad = new bool[4];
+        bool[] activeControllers = new bool[4];
         for (int i = 0; i < ActivePlayers; i++)
         {
-            ad[i] = true;
+            activeControllers[i] = true;
         }
-        DebugCollector.SendMessage("UpdateControllers", ad);
+        DebugCollector.SendMessage("UpdateControllers", activeControllers);
 
         // The camera rects are not set here; UpdateCameraRect starting as true makes the first
         // Update apply them.
