@@ -12,8 +12,7 @@ public class PoisonBullets : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        GameObject PSLoad = Resources.Load<GameObject>("PoisonPool");
-        PoisonPool = (GameObject)PSLoad;
+        PoisonPool = Resources.Load<GameObject>("PoisonPool");
         // Replaces any inspector value with 240.
         PoolLifetime = 240;
     }
