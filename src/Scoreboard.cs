@@ -400,7 +400,7 @@ public class Scoreboard : MonoBehaviour
         bool P3Done = false;
         bool P4Done = false;
         List<KeyValuePair<int, string>> Ordered = new List<KeyValuePair<int, string>>();
-        KeyValuePair<int, string> Circumsized = new KeyValuePair<int, string>();
+        KeyValuePair<int, string> Highest = new KeyValuePair<int, string>();
         //Find Highest
         for (int j = 0; j < 4; j++)
         {
@@ -410,47 +410,47 @@ public class Scoreboard : MonoBehaviour
                 {
                     RunningTotal = Place.Key;
                     PlayerNum = 1;
-                    Circumsized = Place;
+                    Highest = Place;
                 }
                 if (Place.Value == "Player2" && !P2Done && Place.Key > RunningTotal)
                 {
                     RunningTotal = Place.Key;
                     PlayerNum = 2;
-                    Circumsized = Place;
+                    Highest = Place;
                 }
                 if (Place.Value == "Player3" && !P3Done && Place.Key > RunningTotal)
                 {
                     RunningTotal = Place.Key;
                     PlayerNum = 3;
-                    Circumsized = Place;
+                    Highest = Place;
                 }
                 if (Place.Value == "Player4" && !P4Done && Place.Key > RunningTotal)
                 {
                     RunningTotal = Place.Key;
                     PlayerNum = 4;
-                    Circumsized = Place;
+                    Highest = Place;
                 }
             }
             // If no entry qualified, PlayerNum keeps the previous pass's number and that entry is
             // added again.
             if (PlayerNum == 1)
             {
-                Ordered.Add(Circumsized);
+                Ordered.Add(Highest);
                 P1Done = true;
             }
             else if (PlayerNum == 2)
             {
-                Ordered.Add(Circumsized);
+                Ordered.Add(Highest);
                 P2Done = true;
             }
             else if (PlayerNum == 3)
             {
-                Ordered.Add(Circumsized);
+                Ordered.Add(Highest);
                 P3Done = true;
             }
             else if (PlayerNum == 4)
             {
-                Ordered.Add(Circumsized);
+                Ordered.Add(Highest);
                 P4Done = true;
             }
             RunningTotal = -1;
