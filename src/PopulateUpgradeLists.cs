@@ -234,7 +234,6 @@ public class PopulateUpgradeLists : MonoBehaviour {
                     temp.Type = UpgradesEnums.UpgradeIds.SmokesOnHit;
                     ChestSpriteAndScript.Add(temp);
                     break;
-                // The id spelling InverseControlls must stay as written to match the enum.
                 case UpgradesEnums.UpgradeIds.InverseControlls:
                     temp.Description = "Invert Controls: Inverse your targets controls when\nyou hit them.";
                     temp.Pro = "Works well with:\nShake Shot";

@@ -905,7 +905,7 @@ public class RoundTimer : MonoBehaviour
     private void HideScoreBoard()
     {
         // This shifts positions by -10 on Z relative to where they are now, so each call pushes
-        // the items further back. Only ShowScoreBoard and line 498 put them back at absolute
+        // the items further back. Only ShowScoreBoard and SwitchToBetweenRound put them back at absolute
         // positions. For example, a row at Z 3 ends up at Z -7.
         ScoreBG.transform.position -= new Vector3(0.0f, 0.0f, 10.0f);
 
