@@ -94,9 +94,9 @@ public class P3Creation : MonoBehaviour {
 	void CheckForPlayerJoin() {
 		if (Input.GetKeyDown(KeyCode.Alpha3) || Input.GetButtonDown("A3")) {
 			// Only z changes, which moves the panel to depth -0.5 while x and y stay as they were.
-			Vector3 TempScale = BackGround.transform.position;
-			TempScale.z = -.5f;
-			BackGround.transform.position = TempScale;
+			Vector3 TempPos = BackGround.transform.position;
+			TempPos.z = -.5f;
+			BackGround.transform.position = TempPos;
 			Text.GetComponent<SpriteRenderer>().enabled = false;
 			// The ready stamp is hidden and enlarged now, so it can shrink into place when the
 			// player readies up.

@@ -125,10 +125,10 @@ public class P4Creation : MonoBehaviour {
 		// shuffles forward.
 		if(Input.GetKeyDown(KeyCode.Alpha4) || Input.GetButtonDown("A4"))
 		{
-			Vector3 s = BackGround.transform.position;
+			Vector3 TempPos = BackGround.transform.position;
 			// Brings the background forward to z -0.5 once the player has joined.
-			s.z = -.5f;
-			BackGround.transform.position = s;
+			TempPos.z = -.5f;
+			BackGround.transform.position = TempPos;
 
 			Text.GetComponent<SpriteRenderer>().enabled = false;
 
