@@ -358,8 +358,7 @@ public class P4Creation : MonoBehaviour {
 		if(Robots.Basic != null)
 		{
 		GameObject loadedObject;
-		Object thisResource = Robots.Basic;
-		loadedObject = (GameObject)Instantiate(thisResource);
+		loadedObject = (GameObject)Instantiate(Robots.Basic);
 
 		loadedObject.name = "Player4";
 
@@ -399,8 +398,7 @@ public class P4Creation : MonoBehaviour {
 		if(Robots.FourArms != null)
 		{
 			GameObject loadedObject;
-			Object thisResource = Robots.FourArms;
-			loadedObject = (GameObject)Instantiate(thisResource);
+			loadedObject = (GameObject)Instantiate(Robots.FourArms);
 			
 			loadedObject.name = "Player4";
 
@@ -433,8 +431,7 @@ public class P4Creation : MonoBehaviour {
 		if(Robots.FourLegs != null)
 		{
 			GameObject loadedObject;
-			Object thisResource = Robots.FourLegs;
-			loadedObject = (GameObject)Instantiate(thisResource);
+			loadedObject = (GameObject)Instantiate(Robots.FourLegs);
 
 			loadedObject.name = "Player4";
 
