@@ -101,18 +101,18 @@ public class Player2HUD : MonoBehaviour{
 	{
 		Sprites.RedPlusOne.transform.position = Points.CrossHairPos;
 		
-		Color test = Sprites.RedPlusOne.guiTexture.color;
-		test.a = 1f;
-		Sprites.RedPlusOne.guiTexture.color = test;
+		Color RedPlusColor = Sprites.RedPlusOne.guiTexture.color;
+		RedPlusColor.a = 1f;
+		Sprites.RedPlusOne.guiTexture.color = RedPlusColor;
 	}
 
 	void SetUpGoldPlusOne()
 	{
 		Sprites.GoldPlusOne.transform.position = Points.CrossHairPos;
 		
-		Color test = Sprites.GoldPlusOne.guiTexture.color;
-		test.a = 1f;
-		Sprites.GoldPlusOne.guiTexture.color = test;
+		Color GoldPlusColor = Sprites.GoldPlusOne.guiTexture.color;
+		GoldPlusColor.a = 1f;
+		Sprites.GoldPlusOne.guiTexture.color = GoldPlusColor;
 	}
 	
 	#endregion
@@ -188,22 +188,22 @@ public class Player2HUD : MonoBehaviour{
 			Original.x *= HM.Health / HM.TotalHealth;
 			Sprites.HealthBarColor.transform.localScale = Original;
 			
-			// check is how much the bar shrank since last frame; shifting the centre left by half
+			// XMovement is how much the bar shrank since last frame; shifting the centre left by half
 			// of it keeps the bar's right edge fixed, e.g. shrinking from 0.4 to 0.3 moves the
 			// centre by -0.05.
-			float check = Scale.x - Original.x;
+			float XMovement = Scale.x - Original.x;
 			
-			if (check > 0)
+			if (XMovement > 0)
 			{
-				Pos.x -= check / 2;
+				Pos.x -= XMovement / 2;
 				Sprites.HealthBarColor.transform.position = Pos;
 			}
 			
 			else
 			{
-				// A growing bar (negative check) moves the centre right by half the growth, so the
+				// A growing bar (negative XMovement) moves the centre right by half the growth, so the
 				// same edge stays anchored in both directions.
-				Pos.x += -check / 2;
+				Pos.x += -XMovement / 2;
 				Sprites.HealthBarColor.transform.position = Pos;
 			}
 		}
@@ -233,19 +233,19 @@ public class Player2HUD : MonoBehaviour{
 		
 		// Same half-difference shift as the health bar, on y, so the bar keeps one end fixed while
 		// it fills or drains.
-		float check2 = Scale.y - Original.y;
+		float YMovement = Scale.y - Original.y;
 		
-		if (check2 != 0)
+		if (YMovement != 0)
 		{
-			if (check2 > 0)
+			if (YMovement > 0)
 			{
-				Pos.y -= check2 / 2;
+				Pos.y -= YMovement / 2;
 				Sprites.OverheatTexture.transform.position = Pos;
 			}
 			
 			else
 			{
-				Pos.y += -check2 / 2;
+				Pos.y += -YMovement / 2;
 				Sprites.OverheatTexture.transform.position = Pos;
 			}
 		}
