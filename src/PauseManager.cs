@@ -301,9 +301,9 @@ public class PauseManager : MonoBehaviour
 	{
 		return Input.GetAxis(JoystickDown) < -.19 || Input.GetButtonDown("Down");
 	}
-	private bool DDown(string DPadUp)
+	private bool DDown(string DPadDown)
 	{
-		return Input.GetAxis(DPadUp) > .19;
+		return Input.GetAxis(DPadDown) > .19;
 	}
 	private bool RThumbDown(string RThumbD)
 	{
