@@ -125,10 +125,10 @@ public class P4Creation : MonoBehaviour {
 		// shuffles forward.
 		if(Input.GetKeyDown(KeyCode.Alpha4) || Input.GetButtonDown("A4"))
 		{
-			Vector3 s = BackGround.transform.position;
+			Vector3 TempPos = BackGround.transform.position;
 			// Brings the background forward to z -0.5 once the player has joined.
-			s.z = -.5f;
-			BackGround.transform.position = s;
+			TempPos.z = -.5f;
+			BackGround.transform.position = TempPos;
 
 			Text.GetComponent<SpriteRenderer>().enabled = false;
 
@@ -358,8 +358,7 @@ public class P4Creation : MonoBehaviour {
 		if(Robots.Basic != null)
 		{
 		GameObject loadedObject;
-		Object thisResource = Robots.Basic;
-		loadedObject = (GameObject)Instantiate(thisResource);
+		loadedObject = (GameObject)Instantiate(Robots.Basic);
 
 		loadedObject.name = "Player4";
 
@@ -399,8 +398,7 @@ public class P4Creation : MonoBehaviour {
 		if(Robots.FourArms != null)
 		{
 			GameObject loadedObject;
-			Object thisResource = Robots.FourArms;
-			loadedObject = (GameObject)Instantiate(thisResource);
+			loadedObject = (GameObject)Instantiate(Robots.FourArms);
 			
 			loadedObject.name = "Player4";
 
@@ -433,8 +431,7 @@ public class P4Creation : MonoBehaviour {
 		if(Robots.FourLegs != null)
 		{
 			GameObject loadedObject;
-			Object thisResource = Robots.FourLegs;
-			loadedObject = (GameObject)Instantiate(thisResource);
+			loadedObject = (GameObject)Instantiate(Robots.FourLegs);
 
 			loadedObject.name = "Player4";
 
