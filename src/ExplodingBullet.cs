@@ -28,11 +28,9 @@ public class ExplodingBullet : MonoBehaviour
         // Looked up by name on every bullet's Start; a scene without an object named
         // ExplosionManager will fail later, at the first collision.
         ExplosionManager = GameObject.Find("ExplosionManager");
-        GameObject ExplosionLoad = Resources.Load<GameObject>("ExplodeEmitter");
-        Explosion = (GameObject)ExplosionLoad;
+        Explosion = Resources.Load<GameObject>("ExplodeEmitter");
 
-        GameObject BulletPSLoad = Resources.Load<GameObject>("ExplodeEmitterBouncy");
-        BulletPS = (GameObject)BulletPSLoad;
+        BulletPS = Resources.Load<GameObject>("ExplodeEmitterBouncy");
 
         //spawns explosions
         if (gameObject.GetComponent<BaseBullet>().HaveExplosionPS == false)
