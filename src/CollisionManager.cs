@@ -135,10 +135,10 @@ public class CollisionManager : MonoBehaviour
 	{
 		int attackDamage = WM.Melee.AttackDamage;
 
-		// TakeDamage returns true when the target was hit; points and the callout are only awarded
+		// TakeDamage returns true on a kill; points and the callout are only awarded
 		// then.
-		bool hitButLived = OtherPlayer.GetComponent<HealthManager> ().TakeDamage (attackDamage);
-		if (hitButLived)
+		bool isDead = OtherPlayer.GetComponent<HealthManager> ().TakeDamage (attackDamage);
+		if (isDead)
 		{
 			SFXManager.GetComponent<SoundManager> ().ScrapShoutout (gameObject.GetComponent<PlayerWhoFired> ().Player.GetComponent<PlayerNumber> ().PlayerNum, OtherPlayer.GetComponent<PlayerNumber> ().PlayerNum);
 			gameObject.GetComponent<PointsAggregator> ().CashInPoints (OtherPlayer);
@@ -159,8 +159,8 @@ public class CollisionManager : MonoBehaviour
 		{
 			// Particles on layer 29 deal one point of damage per collision event and credit the
 			// player stored on the emitter.
-			bool hitButLived = GetComponent<HealthManager> ().TakeDamage (1f);
-			if (hitButLived)
+			bool isDead = GetComponent<HealthManager> ().TakeDamage (1f);
+			if (isDead)
 			{
 				other.gameObject.GetComponent<PlayerWhoFired> ().Player.GetComponent<PointsAggregator> ().CashInPoints (gameObject);
 			}
@@ -168,9 +168,9 @@ public class CollisionManager : MonoBehaviour
 
 		if (other.gameObject.GetComponent<BlackHole> () != null)
 		{
-			bool hitButLived = GetComponent<HealthManager> ().TakeDamage (.00000016f);
+			bool isDead = GetComponent<HealthManager> ().TakeDamage (.00000016f);
 
-			if (hitButLived)
+			if (isDead)
 			{
 				other.gameObject.GetComponent<BlackHole> ().Player.GetComponent<PointsAggregator> ().CashInPoints (gameObject);
 			}
