@@ -466,21 +466,21 @@ public class CustomCharacterController : MonoBehaviour
 	/// <summary>
 	/// Sets moving to each of the dependent scripts, notifying them of whether the player is moving or not.
 	/// </summary>
-	/// <param name="moving">If set to <c>true</c> the player is not moving.</param>
-	void SetMovingDependents (bool moving)
+	/// <param name="notMoving">If set to <c>true</c> the player is not moving.</param>
+	void SetMovingDependents (bool notMoving)
 	{
 		// Each listener is optional; only the components present receive the flag.
 		if (gameObject.GetComponent <BRB> ())
 		{
-			gameObject.GetComponent <BRB> ().SetNotMoving (moving);
+			gameObject.GetComponent <BRB> ().SetNotMoving (notMoving);
 		}
 		if (gameObject.GetComponent <Sprinter> ())
 		{
-			gameObject.GetComponent <Sprinter> ().SetNotMoving (moving);
+			gameObject.GetComponent <Sprinter> ().SetNotMoving (notMoving);
 		}
 		if (gameObject.GetComponent <BigFoot> ())
 		{
-			gameObject.GetComponent<BigFoot> ().SetNotMoving (moving);
+			gameObject.GetComponent<BigFoot> ().SetNotMoving (notMoving);
 		}
 	}
 
