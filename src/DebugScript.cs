@@ -52,14 +52,14 @@ public class DebugScript : MonoBehaviour {
         if (!Directory.Exists(path))
             Directory.CreateDirectory(path);
 
-        string pScore = now.Hour.ToString() + "-" + now.Minute.ToString() + "-" + now.Second.ToString();
+        string time = now.Hour.ToString() + "-" + now.Minute.ToString() + "-" + now.Second.ToString();
 
-        string filename = path + "/" + pScore + ".txt";
+        string filename = path + "/" + time + ".txt";
         
         // A file of that name already there (another start in the same second) gets a numbered
         // name beside it.
         for (int i = 2; File.Exists (filename); i++)
-            filename = path + "/" + pScore + "-" + i + ".txt";
+            filename = path + "/" + time + "-" + i + ".txt";
 		CurrFile = File.CreateText (filename);
     }
 	
