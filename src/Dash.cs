@@ -99,10 +99,10 @@ public class Dash : MonoBehaviour
 			
 			// After 3 s the timer is held at 3.0, matching CooldownTime, so the HUD shows the dash
 			// as full again.
-			if(Timer > 3.0f)
+			if(Timer > CooldownTime)
 			{
 				UsingAbility = false;
-				Timer = 3.0f;
+				Timer = CooldownTime;
 				Destroy(DashParticles);
 			}
 		}
