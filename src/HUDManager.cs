@@ -526,7 +526,7 @@ public class HUDManager : MonoBehaviour
 	
 	/// <summary>
 	/// Copies the top-half layout into P1's HUD. Every Px region method sets the same fields, so a
-	/// new field added to Points must be added to all fourteen of these methods.
+	/// new field added to Points must be added to all thirteen of these methods.
 	/// </summary>
 	void P1TopHalf()
 	{
