@@ -154,8 +154,8 @@ public class ProgressTracker : MonoBehaviour {
 
 	private void SetUpgrades()
 	{
-		// SetPlayerPos is expected to return 0..3 for this player's scoreboard position.
-		PlayerPos = ScoreboardObj.GetComponent<Scoreboard>().SetPlayerPos(this.gameObject);
+		// GetPlayerPos is expected to return 0..3 for this player's scoreboard position.
+		PlayerPos = ScoreboardObj.GetComponent<Scoreboard>().GetPlayerPos(this.gameObject);
 		
 		// Every position sets the same three thresholds, so scoreboard position does not change
 		// the odds; positions outside 0..3 keep the values from the previous call, or 0 on the

@@ -221,7 +221,7 @@ public class Scoreboard : MonoBehaviour
     }
 
     //Used for RoundStats
-    public int SetPlayerPos(GameObject Player)
+    public int GetPlayerPos(GameObject Player)
     {
         if (Player == Player1)
         {
@@ -361,7 +361,7 @@ public class Scoreboard : MonoBehaviour
         Player3Deaths = 0;
         Player4Deaths = 0;
 
-        // Cleared so the next RoundEnd does not mix in last round's scores; SetPlayerPos returns 3
+        // Cleared so the next RoundEnd does not mix in last round's scores; GetPlayerPos returns 3
         // until then.
         PlayerScores.Clear();
 
