@@ -514,12 +514,12 @@ public class Player1HUD : MonoBehaviour {
 
 		// Cooldown ratio, where 1 or more means ready. If the ratio is 0.5, the bar is gray at
 		// alpha 0.25 and at half of the original scale.
-		float CurrentCooldownPercent = CurrCooldownTime / TotalCooldownTime;
+		float CurrentCooldownRatio = CurrCooldownTime / TotalCooldownTime;
 
-		if (CurrentCooldownPercent < 1.0f)
+		if (CurrentCooldownRatio < 1.0f)
 		{
 			Color BarColor = Color.gray;
-			BarColor.a = (1.0f * (CurrentCooldownPercent)) / 2.0f;
+			BarColor.a = (1.0f * (CurrentCooldownRatio)) / 2.0f;
 			Sprites.AbilityFill.guiTexture.color = BarColor;
 		}
 		else
@@ -530,7 +530,7 @@ public class Player1HUD : MonoBehaviour {
 		}
 		
 		// All three axes are scaled, including z, so the ratio shrinks the bar uniformly.
-		CurrentAbiltyBar *= (CurrentCooldownPercent);
+		CurrentAbiltyBar *= (CurrentCooldownRatio);
 		Sprites.AbilityFill.transform.localScale = CurrentAbiltyBar;
 
 
