@@ -135,8 +135,7 @@ public class CollisionManager : MonoBehaviour
 	{
 		int attackDamage = WM.Melee.AttackDamage;
 
-		// TakeDamage returns true on a kill; points and the callout are only awarded
-		// then.
+		// TakeDamage returns true on a kill; points and the callout are only awarded then.
 		bool isDead = OtherPlayer.GetComponent<HealthManager> ().TakeDamage (attackDamage);
 		if (isDead)
 		{
